@@ -247,7 +247,8 @@ namespace Dbasic {
 				b4pdir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
 				cPPC = "true";
 				// A CodeBase path starting with "file:\" is cut to a plain directory. Only then
-				// can a platform other than WinCE switch cPPC to "false".
+				// can a platform other than WinCE switch cPPC to "false". Mono gives "file:/dir".
+				if (b4pdir.StartsWith("file:/")) b4pdir = "file:\\" + b4pdir.Remove(0, 5);
 				if (b4pdir.StartsWith("file:\\")) {
 					b4pdir = b4pdir.Remove(0, 6);
 					if (Environment.OSVersion.Platform != PlatformID.WinCE)
