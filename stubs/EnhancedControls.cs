@@ -48,9 +48,9 @@ namespace Dbasic.EnhancedControls {
 		public Graphics foreGraphics;
 		public CEnhancedForm(b4p b4pObject) {
 			this.b4pObject = b4pObject;
-			FormBorderStyle = FormBorderStyle.None;
 			StartPosition = FormStartPosition.Manual;
-			Bounds = Screen.PrimaryScreen.Bounds;
+			Location = Point.Empty;
+			ClientSize = Screen.PrimaryScreen.Bounds.Size;
 			DoubleBuffered = true;
 		}
 		/// <summary>
