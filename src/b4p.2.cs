@@ -51,7 +51,7 @@ namespace Dbasic
 				var__main_bfclp = var__main_bfclp.Remove(10, (var__main_bfclp.Length-10));
 			}
 			var__main_bticks = __main_calendar2.Value.Ticks.ToString(cul);
-			var__main_btd = (new DateTime(621233280000000000L)).ToString(dateFormat, cul);
+			var__main_btd = (new DateTime((long)double.Parse(var__main_bticks, cul))).ToString(dateFormat, cul);
 			var__main_timeb = __main_tob.Text;
 			var__main_bdiff = __main_tdiff.Text;
 			var__main_bsex = __main_tsex.Text;
@@ -146,17 +146,17 @@ namespace Dbasic
 				var__main_cndsr = var__main_cndsr.Insert(0, "Res: ");
 				var__main_bfclp = var__main_bfclp.Insert(0, "PoB: ");
 				var__main_btd = var__main_btd.Insert(0, "DoB: ");
-				// Birth instant in ticks is the base tick value plus (offset + hour) hours, at
+				// Birth instant in ticks is the picked birth date plus (offset + hour) hours, at
 				// 3600 * 10^7 ticks per hour. For example, offset 2 and hour 5 add 7 * 3.6e10 =
 				// 2.52e11 ticks. An empty field counts as 0.
-				var__main_br = (new DateTime((long)(621233280000000000L+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)))).Year.ToString(cul);
-				var__main_bhtnm = (new DateTime((long)(621233280000000000L+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)))).Month.ToString(cul);
-				var__main_bd = (new DateTime((long)(621233280000000000L+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)))).Day.ToString(cul);
+				var__main_br = (new DateTime((long)(double.Parse(var__main_bticks, cul)+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)))).Year.ToString(cul);
+				var__main_bhtnm = (new DateTime((long)(double.Parse(var__main_bticks, cul)+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)))).Month.ToString(cul);
+				var__main_bd = (new DateTime((long)(double.Parse(var__main_bticks, cul)+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)))).Day.ToString(cul);
 				var__main_jpob = __main_mydateadd("0", var__main_br, var__main_bhtnm, var__main_bd);
 				// Subtracts the value __main_mydateadd gives for that year, month and day.
 				// Dividing by 36e9 ticks per hour then turns the rest into hours, so 2.52e11
 				// becomes 7. After this, timeb holds that hour figure, not the typed hour.
-				var__main_res = (621233280000000000L+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)-(var__main_jpob==""?0:double.Parse(var__main_jpob, cul))).ToString(cul);
+				var__main_res = (double.Parse(var__main_bticks, cul)+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)-(var__main_jpob==""?0:double.Parse(var__main_jpob, cul))).ToString(cul);
 				var__main_timeb = ((var__main_res==""?0:double.Parse(var__main_res, cul))/(36e9)).ToString(cul);
 				__main_designbuttons();
 				__main_finsert.close();

@@ -433,26 +433,26 @@ namespace Dbasic {
 						htStreams.Remove("_main_filin");
 						GC.Collect();
 					}
-					// Fixed base date for the heading text; the real birth year, month and day are
-					// taken from the tick sum in the next lines.
-					var__main_btd = (new DateTime(621233280000000000)).ToString(dateFormat, cul);
+					// The saved birth date (_s, in ticks) for the heading text; the birth year, month
+					// and day are taken from the tick sum in the next lines.
+					var__main_btd = (new DateTime((long)double.Parse(_s, cul))).ToString(dateFormat, cul);
 					var__main_bmn = ("Name: ") + var__main_bmn;
 					var__main_cndsr = ("Res: ") + var__main_cndsr;
 					var__main_bfclp = ("PoB: ") + var__main_bfclp;
 					var__main_btd = ("DoB: ") + var__main_btd;
 					// Ticks run in 100-nanosecond steps, so 36 * 1000000000 ticks is one hour;
-					// _imd and var__main_timeb are both counted in hours from the fixed tick base.
+					// _imd and var__main_timeb are both counted in hours from the saved birth date.
 					// For example, _imd = 48 adds 1728000000000 ticks, which is two days.
-					var__main_br = (new DateTime((long)((621233280000000000 + (_imd==""?0:double.Parse(_imd, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000)))).Year.ToString(cul);
-					var__main_bhtnm = (new DateTime((long)((621233280000000000 + (_imd==""?0:double.Parse(_imd, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000)))).Month.ToString(cul);
-					var__main_bd = (new DateTime((long)((621233280000000000 + (_imd==""?0:double.Parse(_imd, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000)))).Day.ToString(cul);
+					var__main_br = (new DateTime((long)((double.Parse(_s, cul) + (_imd==""?0:double.Parse(_imd, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000)))).Year.ToString(cul);
+					var__main_bhtnm = (new DateTime((long)((double.Parse(_s, cul) + (_imd==""?0:double.Parse(_imd, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000)))).Month.ToString(cul);
+					var__main_bd = (new DateTime((long)((double.Parse(_s, cul) + (_imd==""?0:double.Parse(_imd, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000)))).Day.ToString(cul);
 					string _sdt;
 					_sdt = __main_mydateadd("0", var__main_br, var__main_bhtnm, var__main_bd);
 					string _dt;
 					// Start of the birth day is _sdt, the value __main_mydateadd gives for the
 					// year, month and day just split out; subtracting it leaves only the time of
 					// day, in ticks.
-					_dt = (621233280000000000 + (_imd==""?0:double.Parse(_imd, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000 - (_sdt==""?0:double.Parse(_sdt, cul))).ToString(cul);
+					_dt = (double.Parse(_s, cul) + (_imd==""?0:double.Parse(_imd, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000 - (_sdt==""?0:double.Parse(_sdt, cul))).ToString(cul);
 					// Turns the tick difference back into hours: 36000000000 ticks per hour, so
 					// 54000000000 ticks gives "1.5". Empty strings parse as 0 here, but a line of
 					// "@eof@" from a short file makes double.Parse throw, and ShowError catches
