@@ -16,7 +16,7 @@ namespace Dbasic.Tests {
 		/// Started with a profile of someone born at midnight, days ago, and through to MainMenu.
 		/// </summary>
 		static RunningProgram BornDaysAgo(int days) {
-			RunningProgram p = new RunningProgram("Jennifer", DateTime.Today.AddDays(-days).Ticks.ToString(), "0", "0", "M", "Liverpool", "Aberdeen", "false");
+			RunningProgram p = new RunningProgram(new[] { "Jennifer", DateTime.Today.AddDays(-days).Ticks.ToString(), "0", "0", "M", "Liverpool", "Aberdeen", "false" });
 			p.Click("bContinue");
 			return p;
 		}

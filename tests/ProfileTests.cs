@@ -62,7 +62,7 @@ namespace Dbasic.Tests {
 
 		[Fact]
 		public void ContinueTakesTheBirthFromThePickedDateAndShowsTheExtendedMenu() {
-			using (RunningProgram p = new RunningProgram("Jennifer", Birth, "20", "5", "F", "Liverpool", "Aberdeen", "true")) {
+			using (RunningProgram p = new RunningProgram(new[] { "Jennifer", Birth, "20", "5", "F", "Liverpool", "Aberdeen", "true" })) {
 				p.Click("bContinue");
 				Assert.True(p.Visible("MainMenu"));
 				// 15 Aug 1987 at hour 20 plus a difference of 5 hours is 16 Aug 1987, 01:00.

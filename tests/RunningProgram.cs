@@ -25,12 +25,13 @@ namespace Dbasic.Tests {
 		public readonly Form Main;
 
 		/// <summary>
-		/// Starts with the given lines in prfl.tpv, or with none when null.
+		/// Starts with the given lines in prfl.tpv and key.tpv, or with no such file for null.
 		/// </summary>
-		public RunningProgram(params string[] profile) {
+		public RunningProgram(string[] profile = null, string[] key = null) {
 			File.Delete(Profile);
 			File.Delete(Key);
-			if (profile != null && profile.Length > 0) File.WriteAllLines(Profile, profile);
+			if (profile != null) File.WriteAllLines(Profile, profile);
+			if (key != null) File.WriteAllLines(Key, key);
 			Thread = new Thread(() => typeof(b4p).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] }));
 			Thread.SetApartmentState(ApartmentState.STA);
 			Thread.IsBackground = true;
