@@ -71,7 +71,7 @@ namespace Dbasic.EnhancedControls {
 					foreGraphics = Graphics.FromImage(foreBitmap);
 					foreKey = b4pObject.transColor;
 					foreGraphics.Clear(foreKey);
-				} else if (!value) foreBitmap = null;
+				}
 				Invalidate();
 			}
 		}
