@@ -143,6 +143,9 @@ namespace Dbasic {
             }
             catch (Exception exc1)
             {
+				// A read that throws leaves the reader open: it is closed and removed here, so the
+				// next load can add "_main_filin" again.
+				if (htStreams.Contains("_main_filin")) { ((IStream)htStreams[("_main_filin")]).Close(); htStreams.Remove("_main_filin"); }
 				ShowError(exc1,"_main_drawinsertsettings");
 				return "";
             }

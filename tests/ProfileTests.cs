@@ -43,6 +43,14 @@ namespace Dbasic.Tests {
 					p.Get<TextBox>("UName").Text, p.Get<DateTimePicker>("Calendar2").Value, p.Get<ComboBox>("ToB").Text, p.Get<ComboBox>("TDiff").Text,
 					p.Get<ComboBox>("TSex").Text, p.Get<TextBox>("URes").Text, p.Get<TextBox>("UPoB").Text, p.Get<CheckBox>("ExtOrNot").Checked }));
 			}
+			// A profile without its last line fails to show in full, and the reader is let go.
+			using (RunningProgram p = new RunningProgram(saved.Take(7).ToArray())) {
+				p.ClickAndAnswer("bSettings", "Yes");
+				Assert.Equal("Aberdeen", p.On(() => p.Get<TextBox>("UPoB").Text));
+				p.Do(() => p.Get<Form>("FInsert").Close());
+				p.Click("bContinue");
+				Assert.True(p.Visible("MainMenu"));
+			}
 		}
 
 		[Fact]

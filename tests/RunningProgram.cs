@@ -65,6 +65,20 @@ namespace Dbasic.Tests {
 			Do(() => Get<Button>(button).PerformClick());
 		}
 
+		/// <summary>
+		/// Clicks a button whose sub opens ShowError's dialog and answers it with the given button.
+		/// </summary>
+		public void ClickAndAnswer(string button, string answer) {
+			Main.BeginInvoke((Action)(() => Get<Button>(button).PerformClick()));
+			Button reply = null;
+			for (int i = 0; i < 200 && reply == null; i++) {
+				Thread.Sleep(50);
+				reply = On(() => Application.OpenForms.Cast<Form>().Where(f => f.Text == "Basic4ppc").SelectMany(f => f.Controls.OfType<Button>()).FirstOrDefault(b => b.Text == answer));
+			}
+			Assert.NotNull(reply);
+			Do(() => reply.PerformClick());
+		}
+
 		public bool Visible(string form) {
 			return On(() => Get<Form>(form).Visible);
 		}
