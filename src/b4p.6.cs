@@ -51,7 +51,7 @@ else if (var__main_modecol == var__main_intelcol)
 {
 var__main_br = System.Drawing.Color.FromArgb((System.Int32)2, (System.Int32)126, (System.Int32)2).ToArgb().ToString(Dbasic.b4p.cul);
 var__main_bord = "-1";
-__main_printvalue(var__main_x, var__main_y, var__main_br, var__main_bord, (LCompareEqual(var__main_extbol, "true") ? ("E-INTELLECTUAL") : ("INTELECTUAL")), "33");
+__main_printvalue(var__main_x, var__main_y, var__main_br, var__main_bord, (LCompareEqual(var__main_extbol, "true") ? ("E-INTELLECTUAL") : ("INTELLECTUAL")), "33");
 }
 else if (var__main_modecol == var__main_intuicol)
 {
