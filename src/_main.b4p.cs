@@ -107,11 +107,10 @@ namespace Dbasic {
         }
 
         private string __main_drawinsertsettings() {
-            // The local var__main_extbol hides the field of the same name. Here the last line only
-            // sets the checkbox and leaves the field unchanged.
-            string var__main_name, var__main_bdate, var__main_btime, var__main_period, var__main_sex, var__main_remdate, var__main_extbol;
-            var__main_name = ""; var__main_bdate = ""; var__main_btime = ""; var__main_period = ""; var__main_sex = ""; var__main_remdate = "";
-            var__main_extbol = "";
+            // The last line only sets the checkbox and leaves the field var__main_extbol unchanged.
+            string var__main_nameline, var__main_hourline, var__main_diffline, var__main_sexline, var__main_resline, var__main_pobline, var__main_extline;
+            var__main_nameline = ""; var__main_hourline = ""; var__main_diffline = ""; var__main_sexline = ""; var__main_resline = ""; var__main_pobline = "";
+            var__main_extline = "";
             try {
                 
                   __main_finsert.ForeLayer = Boolean.Parse("true".ToLower(cul));
@@ -119,17 +118,17 @@ namespace Dbasic {
                   if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir,"prfl.tpv"))).ToString(cul).ToLower(cul).ToLower(cul) == ("true"))
                   {
                     htStreams.Add("_main_filin",new CStreamReader(System.IO.Path.Combine(b4pdir,"prfl.tpv"),System.Text.Encoding.UTF8));
-                    __main_uname.Text = ((var__main_name = ((System.IO.StreamReader)htStreams[("_main_filin")]).ReadLine()) == null ? "@eof@" : var__main_name);
+                    __main_uname.Text = ((var__main_nameline = ((System.IO.StreamReader)htStreams[("_main_filin")]).ReadLine()) == null ? "@eof@" : var__main_nameline);
                     // This line holds raw DateTime ticks, not a formatted date.
                     __main_calendar2.Value = new System.DateTime((long)Double.Parse(((System.IO.StreamReader)htStreams[("_main_filin")]).ReadLine(), cul));
-                    __main_tob.Text = ((var__main_bdate = ((System.IO.StreamReader)htStreams[("_main_filin")]).ReadLine()) == null ? "@eof@" : var__main_bdate);
-                    __main_tdiff.Text = ((var__main_btime = ((System.IO.StreamReader)htStreams[("_main_filin")]).ReadLine()) == null ? "@eof@" : var__main_btime);
-                    __main_tsex.Text = ((var__main_period = ((System.IO.StreamReader)htStreams[("_main_filin")]).ReadLine()) == null ? "@eof@" : var__main_period);
-                    __main_ures.Text = ((var__main_sex = ((System.IO.StreamReader)htStreams[("_main_filin")]).ReadLine()) == null ? "@eof@" : var__main_sex);
-                    __main_upob.Text = ((var__main_remdate = ((System.IO.StreamReader)htStreams[("_main_filin")]).ReadLine()) == null ? "@eof@" : var__main_remdate);
+                    __main_tob.Text = ((var__main_hourline = ((System.IO.StreamReader)htStreams[("_main_filin")]).ReadLine()) == null ? "@eof@" : var__main_hourline);
+                    __main_tdiff.Text = ((var__main_diffline = ((System.IO.StreamReader)htStreams[("_main_filin")]).ReadLine()) == null ? "@eof@" : var__main_diffline);
+                    __main_tsex.Text = ((var__main_sexline = ((System.IO.StreamReader)htStreams[("_main_filin")]).ReadLine()) == null ? "@eof@" : var__main_sexline);
+                    __main_ures.Text = ((var__main_resline = ((System.IO.StreamReader)htStreams[("_main_filin")]).ReadLine()) == null ? "@eof@" : var__main_resline);
+                    __main_upob.Text = ((var__main_pobline = ((System.IO.StreamReader)htStreams[("_main_filin")]).ReadLine()) == null ? "@eof@" : var__main_pobline);
                     // Boolean.Parse accepts only "true" or "false" in any case. Any other text,
                     // including "@eof@", throws and goes to the catch block.
-                    __main_extornot.Checked = Boolean.Parse(((var__main_extbol = ((System.IO.StreamReader)htStreams[("_main_filin")]).ReadLine()) == null ? "@eof@" : var__main_extbol).ToLower(cul));
+                    __main_extornot.Checked = Boolean.Parse(((var__main_extline = ((System.IO.StreamReader)htStreams[("_main_filin")]).ReadLine()) == null ? "@eof@" : var__main_extline).ToLower(cul));
                     // The stream is closed and removed from htStreams, so the "_main_filin" key is
                     // free for the next Add. Hashtable.Add throws on a duplicate key.
                     if (htStreams.Contains("_main_filin"))

@@ -27,7 +27,7 @@ namespace Dbasic
 			string var__main_bbyear = "";
 			string var__main_bdiff = "";
 			string var__main_jpob = "";
-			string var__main_res = "";
+			string var__main_timeticks = "";
 			string var__main_t = "";
 			string var__main_jext = "";
 			string var__main_v = "";
@@ -36,22 +36,22 @@ namespace Dbasic
 			bool _ift_3 = false;
 		try {
 			inputPanel.Enabled = bool.Parse("false".ToLower(cul));
-			var__main_bmn = __main_uname.Text;
+			var__main_name = __main_uname.Text;
 			// Name is cut to 9 characters, residence and birthplace to 10, so the saved profile
 			// and the labels never exceed these widths.
-			if (var__main_bmn.Length> 9) {
-				var__main_bmn = var__main_bmn.Remove(9, (var__main_bmn.Length-9));
+			if (var__main_name.Length> 9) {
+				var__main_name = var__main_name.Remove(9, (var__main_name.Length-9));
 			}
-			var__main_cndsr = __main_ures.Text;
-			if (var__main_cndsr.Length> 10) {
-				var__main_cndsr = var__main_cndsr.Remove(10, (var__main_cndsr.Length-10));
+			var__main_res = __main_ures.Text;
+			if (var__main_res.Length> 10) {
+				var__main_res = var__main_res.Remove(10, (var__main_res.Length-10));
 			}
-			var__main_bfclp = __main_upob.Text;
-			if (var__main_bfclp.Length> 10) {
-				var__main_bfclp = var__main_bfclp.Remove(10, (var__main_bfclp.Length-10));
+			var__main_pob = __main_upob.Text;
+			if (var__main_pob.Length> 10) {
+				var__main_pob = var__main_pob.Remove(10, (var__main_pob.Length-10));
 			}
 			var__main_bticks = __main_calendar2.Value.Ticks.ToString(cul);
-			var__main_btd = (new DateTime((long)double.Parse(var__main_bticks, cul))).ToString(dateFormat, cul);
+			var__main_dob = (new DateTime((long)double.Parse(var__main_bticks, cul))).ToString(dateFormat, cul);
 			var__main_timeb = __main_tob.Text;
 			var__main_bdiff = __main_tdiff.Text;
 			var__main_bsex = __main_tsex.Text;
@@ -125,13 +125,13 @@ namespace Dbasic
 				// "_main_filout" is still registered, so the close and remove below must run
 				// before the next save.
 				htStreams.Add("_main_filout", new CStreamWriter(Path.Combine(b4pdir, "prfl.tpv"), false, Encoding.UTF8));
-				((StreamWriter)htStreams["_main_filout"]).WriteLine(var__main_bmn);
+				((StreamWriter)htStreams["_main_filout"]).WriteLine(var__main_name);
 				((StreamWriter)htStreams["_main_filout"]).WriteLine(var__main_bticks);
 				((StreamWriter)htStreams["_main_filout"]).WriteLine(var__main_timeb);
 				((StreamWriter)htStreams["_main_filout"]).WriteLine(var__main_bdiff);
 				((StreamWriter)htStreams["_main_filout"]).WriteLine(var__main_bsex);
-				((StreamWriter)htStreams["_main_filout"]).WriteLine(var__main_cndsr);
-				((StreamWriter)htStreams["_main_filout"]).WriteLine(var__main_bfclp);
+				((StreamWriter)htStreams["_main_filout"]).WriteLine(var__main_res);
+				((StreamWriter)htStreams["_main_filout"]).WriteLine(var__main_pob);
 				((StreamWriter)htStreams["_main_filout"]).WriteLine(var__main_extbol);
 				// Closing and removing the stream frees the key for the next save and releases the
 				// file.
@@ -142,22 +142,22 @@ namespace Dbasic
 				}
 				// The display prefixes are added only after the file is written, so the file keeps
 				// the raw values.
-				var__main_bmn = var__main_bmn.Insert(0, "Name: ");
-				var__main_cndsr = var__main_cndsr.Insert(0, "Res: ");
-				var__main_bfclp = var__main_bfclp.Insert(0, "PoB: ");
-				var__main_btd = var__main_btd.Insert(0, "DoB: ");
+				var__main_name = var__main_name.Insert(0, "Name: ");
+				var__main_res = var__main_res.Insert(0, "Res: ");
+				var__main_pob = var__main_pob.Insert(0, "PoB: ");
+				var__main_dob = var__main_dob.Insert(0, "DoB: ");
 				// Birth instant in ticks is the picked birth date plus (offset + hour) hours, at
 				// 3600 * 10^7 ticks per hour. For example, offset 2 and hour 5 add 7 * 3.6e10 =
 				// 2.52e11 ticks. An empty field counts as 0.
-				var__main_br = (new DateTime((long)(double.Parse(var__main_bticks, cul)+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)))).Year.ToString(cul);
-				var__main_bhtnm = (new DateTime((long)(double.Parse(var__main_bticks, cul)+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)))).Month.ToString(cul);
-				var__main_bd = (new DateTime((long)(double.Parse(var__main_bticks, cul)+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)))).Day.ToString(cul);
-				var__main_jpob = __main_mydateadd("0", var__main_br, var__main_bhtnm, var__main_bd);
+				var__main_byear = (new DateTime((long)(double.Parse(var__main_bticks, cul)+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)))).Year.ToString(cul);
+				var__main_bmonth = (new DateTime((long)(double.Parse(var__main_bticks, cul)+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)))).Month.ToString(cul);
+				var__main_bday = (new DateTime((long)(double.Parse(var__main_bticks, cul)+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)))).Day.ToString(cul);
+				var__main_jpob = __main_mydateadd("0", var__main_byear, var__main_bmonth, var__main_bday);
 				// Subtracts the value __main_mydateadd gives for that year, month and day.
 				// Dividing by 36e9 ticks per hour then turns the rest into hours, so 2.52e11
 				// becomes 7. After this, timeb holds that hour figure, not the typed hour.
-				var__main_res = (double.Parse(var__main_bticks, cul)+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)-(var__main_jpob==""?0:double.Parse(var__main_jpob, cul))).ToString(cul);
-				var__main_timeb = ((var__main_res==""?0:double.Parse(var__main_res, cul))/(36e9)).ToString(cul);
+				var__main_timeticks = (double.Parse(var__main_bticks, cul)+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)-(var__main_jpob==""?0:double.Parse(var__main_jpob, cul))).ToString(cul);
+				var__main_timeb = ((var__main_timeticks==""?0:double.Parse(var__main_timeticks, cul))/(36e9)).ToString(cul);
 				__main_designbuttons();
 				__main_finsert.close();
 			}
@@ -266,7 +266,7 @@ namespace Dbasic
 			bool _ift_4 = false;
 		try {
 			System.Windows.Forms.Cursor.Current = (Boolean.Parse("true".ToLower(cul))?System.Windows.Forms.Cursors.WaitCursor:System.Windows.Forms.Cursors.Default);
-			var__main_jpob = __main_mydateadd("0", var__main_br, var__main_bhtnm, var__main_bd);
+			var__main_jpob = __main_mydateadd("0", var__main_byear, var__main_bmonth, var__main_bday);
 			// Turns the hour figure into ticks counted from tick 0. For example, 7 hours gives
 			// 2.52e11.
 			var__main_tickb = new DateTime(0).AddHours((var__main_timeb==""?0:double.Parse(var__main_timeb, cul))).AddMinutes(0).AddSeconds(0).Ticks.ToString(cul);
@@ -319,7 +319,7 @@ namespace Dbasic
 			{
 			string var__main_alyday = "";
 			string var__main_scrwidth = "";
-			string var__main_res = "";
+			string var__main_counter = "";
 			string var__main_dwin = "";
 			string var__main_xofst = "";
 			string var__main_cnt = "";
@@ -332,7 +332,7 @@ namespace Dbasic
 		try {
 			var__main_alyday = "0";
 			var__main_scrwidth = ((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width)/1).ToString(cul);
-			__main_calcday(ref var__main_res, ref var__main_dwin, ref var__main_xofst, var__main_yearg, var__main_monthg, var__main_dayg, "0", "0", var__main_tickb, var__main_tickdel);
+			__main_calcday(ref var__main_counter, ref var__main_dwin, ref var__main_xofst, var__main_yearg, var__main_monthg, var__main_dayg, "0", "0", var__main_tickb, var__main_tickdel);
 			var__main_cnt = (-1).ToString(cul);
 			// 1/240 of a day. Times 8.64e11 ticks per day, touchstep is 3.6e9 ticks, which is 6
 			// minutes.
@@ -352,7 +352,7 @@ namespace Dbasic
 				while (_loopvar_2 <= _loopend_2) {
 					var__main_dwin = ((var__main_dwin==""?0:double.Parse(var__main_dwin, cul)) + (var__main_win==""?0:double.Parse(var__main_win, cul))).ToString(cul);
 					var__main_cnt = ((var__main_cnt==""?0:double.Parse(var__main_cnt, cul)) + 1).ToString(cul);
-					__main_calconebior(ref var__main_alyday, var__main_bperiod, var__main_res, var__main_dwin, var__main_xofst);
+					__main_calconebior(ref var__main_alyday, var__main_bperiod, var__main_counter, var__main_dwin, var__main_xofst);
 					// x spreads the samples over sigwidth - 1 pixels. For example, width 240 and
 					// cnt 120 give floor(0.5 * 239) = 119.
 					var__main_arx[(int)(var__main_cnt==""?0:double.Parse(var__main_cnt, cul))] = Math.Floor((var__main_cnt==""?0:double.Parse(var__main_cnt, cul))/240*((var__main_sigwidth==""?0:double.Parse(var__main_sigwidth, cul))-1));

@@ -10,18 +10,18 @@ public partial class b4p
 private string __main_frythms_mousedown(string var__main_x, string var__main_y)
 {
 try {
-string var__main_modecol = "";
+string var__main_pixelcol = "";
 string var__main_physcol = "";
 string var__main_emotcol = "";
 string var__main_intelcol = "";
 string var__main_intuicol = "";
-string var__main_br = "";
-string var__main_bord = "";
+string var__main_bgcolor = "";
+string var__main_strcolor = "";
 if (LCompareEqual(var__main_dwmy, "1") || LCompareEqual(var__main_dwmy, "2"))
 {
 // Coordinates arrive as strings; an empty string counts as 0, and the double is truncated to an
 // int before GetPixel reads foreBitmap.
-var__main_modecol = __main_frythms.foreBitmap.GetPixel((System.Int32)((var__main_x == "") ? 0 : System.Double.Parse(var__main_x, Dbasic.b4p.cul)), (System.Int32)((var__main_y == "") ? 0 : System.Double.Parse(var__main_y, Dbasic.b4p.cul))).ToArgb().ToString(Dbasic.b4p.cul);
+var__main_pixelcol = __main_frythms.foreBitmap.GetPixel((System.Int32)((var__main_x == "") ? 0 : System.Double.Parse(var__main_x, Dbasic.b4p.cul)), (System.Int32)((var__main_y == "") ? 0 : System.Double.Parse(var__main_y, Dbasic.b4p.cul))).ToArgb().ToString(Dbasic.b4p.cul);
 // Colours are compared as ToArgb strings, so each reference must match the curve's drawn colour
 // exactly, alpha included. A curve drawn with a slightly different shade stops matching.
 var__main_physcol = System.Drawing.Color.FromArgb((System.Int32)255, (System.Int32)235, (System.Int32)0).ToArgb().ToString(Dbasic.b4p.cul);
@@ -30,34 +30,34 @@ var__main_physcol = System.Drawing.Color.FromArgb((System.Int32)255, (System.Int
 var__main_emotcol = "-16776961";
 var__main_intelcol = "-16743936";
 var__main_intuicol = System.Drawing.Color.FromArgb((System.Int32)255, (System.Int32)0, (System.Int32)255).ToArgb().ToString(Dbasic.b4p.cul);
-if (var__main_modecol == var__main_physcol)
+if (var__main_pixelcol == var__main_physcol)
 {
 // The strip background is a near shade of the curve colour, not the curve colour itself.
-var__main_br = System.Drawing.Color.FromArgb((System.Int32)253, (System.Int32)253, (System.Int32)2).ToArgb().ToString(Dbasic.b4p.cul);
+var__main_bgcolor = System.Drawing.Color.FromArgb((System.Int32)253, (System.Int32)253, (System.Int32)2).ToArgb().ToString(Dbasic.b4p.cul);
 // Black text on the light yellow and magenta strips, white text ("-1") on the blue and green ones.
-var__main_bord = "-16777216";
+var__main_strcolor = "-16777216";
 // The last argument is the rhythm's period in days (23, 28, 33, 38) and goes on to
 // __main_calconebior. When var__main_extbol is "true" the label gets an "E-" prefix, but the
 // period is the same.
-__main_printvalue(var__main_x, var__main_y, var__main_br, var__main_bord, (LCompareEqual(var__main_extbol, "true") ? ("E-PHYSICAL") : ("PHYSICAL")), "23");
+__main_printvalue(var__main_x, var__main_y, var__main_bgcolor, var__main_strcolor, (LCompareEqual(var__main_extbol, "true") ? ("E-PHYSICAL") : ("PHYSICAL")), "23");
 }
-else if (var__main_modecol == var__main_emotcol)
+else if (var__main_pixelcol == var__main_emotcol)
 {
-var__main_br = System.Drawing.Color.FromArgb((System.Int32)10, (System.Int32)10, (System.Int32)245).ToArgb().ToString(Dbasic.b4p.cul);
-var__main_bord = "-1";
-__main_printvalue(var__main_x, var__main_y, var__main_br, var__main_bord, (LCompareEqual(var__main_extbol, "true") ? ("E-EMOTIONAL") : ("EMOTIONAL")), "28");
+var__main_bgcolor = System.Drawing.Color.FromArgb((System.Int32)10, (System.Int32)10, (System.Int32)245).ToArgb().ToString(Dbasic.b4p.cul);
+var__main_strcolor = "-1";
+__main_printvalue(var__main_x, var__main_y, var__main_bgcolor, var__main_strcolor, (LCompareEqual(var__main_extbol, "true") ? ("E-EMOTIONAL") : ("EMOTIONAL")), "28");
 }
-else if (var__main_modecol == var__main_intelcol)
+else if (var__main_pixelcol == var__main_intelcol)
 {
-var__main_br = System.Drawing.Color.FromArgb((System.Int32)2, (System.Int32)126, (System.Int32)2).ToArgb().ToString(Dbasic.b4p.cul);
-var__main_bord = "-1";
-__main_printvalue(var__main_x, var__main_y, var__main_br, var__main_bord, (LCompareEqual(var__main_extbol, "true") ? ("E-INTELLECTUAL") : ("INTELLECTUAL")), "33");
+var__main_bgcolor = System.Drawing.Color.FromArgb((System.Int32)2, (System.Int32)126, (System.Int32)2).ToArgb().ToString(Dbasic.b4p.cul);
+var__main_strcolor = "-1";
+__main_printvalue(var__main_x, var__main_y, var__main_bgcolor, var__main_strcolor, (LCompareEqual(var__main_extbol, "true") ? ("E-INTELLECTUAL") : ("INTELLECTUAL")), "33");
 }
-else if (var__main_modecol == var__main_intuicol)
+else if (var__main_pixelcol == var__main_intuicol)
 {
-var__main_br = System.Drawing.Color.FromArgb((System.Int32)250, (System.Int32)5, (System.Int32)250).ToArgb().ToString(Dbasic.b4p.cul);
-var__main_bord = "-16777216";
-__main_printvalue(var__main_x, var__main_y, var__main_br, var__main_bord, (LCompareEqual(var__main_extbol, "true") ? ("E-INTUITIONAL") : ("INTUITIONAL")), "38");
+var__main_bgcolor = System.Drawing.Color.FromArgb((System.Int32)250, (System.Int32)5, (System.Int32)250).ToArgb().ToString(Dbasic.b4p.cul);
+var__main_strcolor = "-16777216";
+__main_printvalue(var__main_x, var__main_y, var__main_bgcolor, var__main_strcolor, (LCompareEqual(var__main_extbol, "true") ? ("E-INTUITIONAL") : ("INTUITIONAL")), "38");
 }
 }
 return "";
@@ -137,10 +137,9 @@ var__main_b = var__main_n.ToString(Dbasic.b4p.cul);
 __main_flib.SetFontStyle((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "Frythms"), System.Boolean.Parse("true".ToLower(Dbasic.b4p.cul)), System.Boolean.Parse("false".ToLower(Dbasic.b4p.cul)), System.Boolean.Parse("false".ToLower(Dbasic.b4p.cul)), System.Boolean.Parse("false".ToLower(Dbasic.b4p.cul)));
 __main_frythms.drawString(__main_frythms.foreGraphics, var__main_date1, (System.Double)9, (System.Int32)1, (System.Int32)28, (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)41, System.Drawing.Color.FromArgb((System.Int32)((var__main_strcolor == "") ? 0 : System.Double.Parse(var__main_strcolor, Dbasic.b4p.cul))));
 __main_frythms.drawString(__main_frythms.foreGraphics, var__main_time1, (System.Double)9, (System.Int32)((var__main_by == "") ? 0 : System.Double.Parse(var__main_by, Dbasic.b4p.cul)), (System.Int32)28, (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)41, System.Drawing.Color.FromArgb((System.Int32)((var__main_strcolor == "") ? 0 : System.Double.Parse(var__main_strcolor, Dbasic.b4p.cul))));
-// The first argument "0" and the values in var__main_br, var__main_bhtnm and var__main_bd are
-// passed through as they stand. Here var__main_br is the local, still empty, and not the strip
-// colour chosen by the caller.
-var__main_pbior = __main_mydateadd("0", var__main_br, var__main_bhtnm, var__main_bd);
+// The start of the birth day in ticks, from the fields var__main_byear, var__main_bmonth and
+// var__main_bday.
+var__main_pbior = __main_mydateadd("0", var__main_byear, var__main_bmonth, var__main_bday);
 // var__main_timeb is taken as whole hours from tick 0 and turned into a tick count.
 var__main_tm = new System.DateTime(0L).AddHours((var__main_timeb == "") ? 0 : System.Double.Parse(var__main_timeb, Dbasic.b4p.cul)).AddMinutes(0).AddSeconds(0).Ticks.ToString(Dbasic.b4p.cul);
 // Passes the tapped point's date and time as separate string parts.

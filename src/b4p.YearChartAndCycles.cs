@@ -430,25 +430,25 @@ public partial class b4p
 			__main_flib.SetFontStyle((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","Frythms"),(true),(false),(false),(false));
 			
 			// Text rows are 13 to 14 px tall at y 0, 13 and 27, left column at x 1.
-			__main_frythms.drawString(__main_frythms.foreGraphics,var__main_bmn,((var__main_fontsize=="") ? 0 : double.Parse(var__main_fontsize, cul)),1
+			__main_frythms.drawString(__main_frythms.foreGraphics,var__main_name,((var__main_fontsize=="") ? 0 : double.Parse(var__main_fontsize, cul)),1
 									,0
 									,(int)((var__main_w=="") ? 0 : double.Parse(var__main_w, cul))
 									,13
 									,Color.FromArgb((int)((var__main_col=="") ? 0 : double.Parse(var__main_col, cul))));
 				
-			__main_frythms.drawString(__main_frythms.foreGraphics,var__main_btd,((var__main_fontsize=="") ? 0 : double.Parse(var__main_fontsize, cul)),(int)((var__main_tempstr=="") ? 0 : double.Parse(var__main_tempstr, cul))
+			__main_frythms.drawString(__main_frythms.foreGraphics,var__main_dob,((var__main_fontsize=="") ? 0 : double.Parse(var__main_fontsize, cul)),(int)((var__main_tempstr=="") ? 0 : double.Parse(var__main_tempstr, cul))
 									,0
 									,(int)((var__main_w=="") ? 0 : double.Parse(var__main_w, cul))
 									,13
 									,Color.FromArgb((int)((var__main_col=="") ? 0 : double.Parse(var__main_col, cul))));
 				
-			__main_frythms.drawString(__main_frythms.foreGraphics,var__main_cndsr,((var__main_fontsize=="") ? 0 : double.Parse(var__main_fontsize, cul)),1
+			__main_frythms.drawString(__main_frythms.foreGraphics,var__main_res,((var__main_fontsize=="") ? 0 : double.Parse(var__main_fontsize, cul)),1
 									,13
 									,(int)((var__main_w=="") ? 0 : double.Parse(var__main_w, cul))
 									,26
 									,Color.FromArgb((int)((var__main_col=="") ? 0 : double.Parse(var__main_col, cul))));
 				
-			__main_frythms.drawString(__main_frythms.foreGraphics,var__main_bfclp,((var__main_fontsize=="") ? 0 : double.Parse(var__main_fontsize, cul)),(int)((var__main_tempstr=="") ? 0 : double.Parse(var__main_tempstr, cul))
+			__main_frythms.drawString(__main_frythms.foreGraphics,var__main_pob,((var__main_fontsize=="") ? 0 : double.Parse(var__main_fontsize, cul)),(int)((var__main_tempstr=="") ? 0 : double.Parse(var__main_tempstr, cul))
 									,13
 									,(int)((var__main_w=="") ? 0 : double.Parse(var__main_w, cul))
 									,26

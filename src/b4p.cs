@@ -119,13 +119,13 @@ namespace Dbasic {
 		private object[] localVars = null;
 		// package-public variables
 		private string[] var__main_args;
-		private string var__main_bmn = "";
-		private string var__main_btd = "";
-		private string var__main_cndsr = "";
-		private string var__main_bfclp = "";
-		private string var__main_br = "";
-		private string var__main_bhtnm = "";
-		private string var__main_bd = "";
+		private string var__main_name = "";
+		private string var__main_dob = "";
+		private string var__main_res = "";
+		private string var__main_pob = "";
+		private string var__main_byear = "";
+		private string var__main_bmonth = "";
+		private string var__main_bday = "";
 		private string var__main_timeb = "";
 		private string var__main_mf = "";
 		private string[] var__main_strbio = null;
@@ -203,13 +203,13 @@ namespace Dbasic {
 		private Registry.Registry __main_rgst;
 		// other subs and functions
 		private string _globals() {
-			var__main_bmn = "Jennifer";
-			var__main_btd = "08/15/1987";
-			var__main_cndsr = "Liverpool";
-			var__main_bfclp = "Aberdeen";
-			var__main_br = "1985";
-			var__main_bhtnm = "5";
-			var__main_bd = "10";
+			var__main_name = "Jennifer";
+			var__main_dob = "08/15/1987";
+			var__main_res = "Liverpool";
+			var__main_pob = "Aberdeen";
+			var__main_byear = "1985";
+			var__main_bmonth = "5";
+			var__main_bday = "10";
 			var__main_timeb = "0";
 			var__main_mf = "2";
 			// Index 0 is left unused; slots 1 to 4 are used.
@@ -336,7 +336,7 @@ namespace Dbasic {
 			try {
 				var__main_dwmy = "0";
 				string _age;
-				_age = __main_mydateadd("0", var__main_br, var__main_bhtnm, var__main_bd);
+				_age = __main_mydateadd("0", var__main_byear, var__main_bmonth, var__main_bday);
 				string _ahour;
 				// Hours of birth time as ticks from tick 0: for example, "5" becomes 180000000000.
 				_ahour = (new DateTime(0)).AddHours((var__main_timeb==""?0:double.Parse(var__main_timeb, cul))).AddMinutes(0).AddSeconds(0).Ticks.ToString(cul);
@@ -409,7 +409,7 @@ namespace Dbasic {
 					// residence, birthplace, extended flag. A missing line becomes "@eof@" rather
 					// than null.
 					_inpm = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
-					var__main_bmn = ((_inpm == null)? "@eof@" : _inpm);
+					var__main_name = ((_inpm == null)? "@eof@" : _inpm);
 					_s = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
 					var__main_timeb = ((_s == null)? "@eof@" : _s);
 					_inpad = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
@@ -421,9 +421,9 @@ namespace Dbasic {
 					_imr = _g;
 					_sex = ((_g == null)? "@eof@" : _imr);
 					_idf = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
-					var__main_cndsr = ((_idf == null)? "@eof@" : _idf);
+					var__main_res = ((_idf == null)? "@eof@" : _idf);
 					_t = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
-					var__main_bfclp = ((_t == null)? "@eof@" : _t);
+					var__main_pob = ((_t == null)? "@eof@" : _t);
 					_extbolt = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
 					var__main_extbol = ((_extbolt == null)? "@eof@" : _extbolt);
 					// Closed before the values are used, so the file is not left locked while the
@@ -435,19 +435,19 @@ namespace Dbasic {
 					}
 					// The saved birth date (_s, in ticks) for the heading text; the birth year, month
 					// and day are taken from the tick sum in the next lines.
-					var__main_btd = (new DateTime((long)double.Parse(_s, cul))).ToString(dateFormat, cul);
-					var__main_bmn = ("Name: ") + var__main_bmn;
-					var__main_cndsr = ("Res: ") + var__main_cndsr;
-					var__main_bfclp = ("PoB: ") + var__main_bfclp;
-					var__main_btd = ("DoB: ") + var__main_btd;
+					var__main_dob = (new DateTime((long)double.Parse(_s, cul))).ToString(dateFormat, cul);
+					var__main_name = ("Name: ") + var__main_name;
+					var__main_res = ("Res: ") + var__main_res;
+					var__main_pob = ("PoB: ") + var__main_pob;
+					var__main_dob = ("DoB: ") + var__main_dob;
 					// Ticks run in 100-nanosecond steps, so 36 * 1000000000 ticks is one hour;
 					// _imd and var__main_timeb are both counted in hours from the saved birth date.
 					// For example, _imd = 48 adds 1728000000000 ticks, which is two days.
-					var__main_br = (new DateTime((long)((double.Parse(_s, cul) + (_imd==""?0:double.Parse(_imd, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000)))).Year.ToString(cul);
-					var__main_bhtnm = (new DateTime((long)((double.Parse(_s, cul) + (_imd==""?0:double.Parse(_imd, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000)))).Month.ToString(cul);
-					var__main_bd = (new DateTime((long)((double.Parse(_s, cul) + (_imd==""?0:double.Parse(_imd, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000)))).Day.ToString(cul);
+					var__main_byear = (new DateTime((long)((double.Parse(_s, cul) + (_imd==""?0:double.Parse(_imd, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000)))).Year.ToString(cul);
+					var__main_bmonth = (new DateTime((long)((double.Parse(_s, cul) + (_imd==""?0:double.Parse(_imd, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000)))).Month.ToString(cul);
+					var__main_bday = (new DateTime((long)((double.Parse(_s, cul) + (_imd==""?0:double.Parse(_imd, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000)))).Day.ToString(cul);
 					string _sdt;
-					_sdt = __main_mydateadd("0", var__main_br, var__main_bhtnm, var__main_bd);
+					_sdt = __main_mydateadd("0", var__main_byear, var__main_bmonth, var__main_bday);
 					string _dt;
 					// Start of the birth day is _sdt, the value __main_mydateadd gives for the
 					// year, month and day just split out; subtracting it leaves only the time of

@@ -33,8 +33,8 @@ namespace Dbasic.Tests {
 				Assert.False(p.Visible("FInsert"));
 				saved = File.ReadAllLines(RunningProgram.Profile);
 				Assert.Equal(new[] { "Jennifer ", Birth, "5", "-2", "F", "Liverpool ", "Aberdeen", "true" }, saved);
-				Assert.Equal("DoB: 08/15/1987", p.Field("var__main_btd"));
-				Assert.Equal(new object[] { "1987", "8", "15", "3" }, new[] { p.Field("var__main_br"), p.Field("var__main_bhtnm"), p.Field("var__main_bd"), p.Field("var__main_timeb") });
+				Assert.Equal("DoB: 08/15/1987", p.Field("var__main_dob"));
+				Assert.Equal(new object[] { "1987", "8", "15", "3" }, new[] { p.Field("var__main_byear"), p.Field("var__main_bmonth"), p.Field("var__main_bday"), p.Field("var__main_timeb") });
 			}
 			using (RunningProgram p = new RunningProgram(saved)) {
 				p.Click("bSettings");
@@ -74,8 +74,8 @@ namespace Dbasic.Tests {
 				p.Click("bContinue");
 				Assert.True(p.Visible("MainMenu"));
 				// 15 Aug 1987 at hour 20 plus a difference of 5 hours is 16 Aug 1987, 01:00.
-				Assert.Equal(new object[] { "1987", "8", "16", "1", "2" }, new[] { p.Field("var__main_br"), p.Field("var__main_bhtnm"), p.Field("var__main_bd"), p.Field("var__main_timeb"), p.Field("var__main_mf") });
-				Assert.Equal(new object[] { "Name: Jennifer", "DoB: 08/15/1987", "Res: Liverpool", "PoB: Aberdeen" }, new[] { p.Field("var__main_bmn"), p.Field("var__main_btd"), p.Field("var__main_cndsr"), p.Field("var__main_bfclp") });
+				Assert.Equal(new object[] { "1987", "8", "16", "1", "2" }, new[] { p.Field("var__main_byear"), p.Field("var__main_bmonth"), p.Field("var__main_bday"), p.Field("var__main_timeb"), p.Field("var__main_mf") });
+				Assert.Equal(new object[] { "Name: Jennifer", "DoB: 08/15/1987", "Res: Liverpool", "PoB: Aberdeen" }, new[] { p.Field("var__main_name"), p.Field("var__main_dob"), p.Field("var__main_res"), p.Field("var__main_pob") });
 				Assert.Equal(new[] { "E-Physical", "E-Emotional", "E-Intellectual", "E-Intuitional", "All E-Biorhythms" },
 					p.On(() => new[] { "Physical", "Emotional", "Intellectual", "Intuitional", "AllRythms" }.Select(b => p.Get<Button>(b).Text).ToArray()));
 				using (Bitmap menu = p.Layer("MainMenu")) {

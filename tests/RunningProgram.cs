@@ -84,7 +84,7 @@ namespace Dbasic.Tests {
 		}
 
 		/// <summary>
-		/// A field of the program, such as "br" for var__main_br.
+		/// A field of the program, such as "var__main_byear".
 		/// </summary>
 		public object Field(string name) {
 			return On(() => typeof(b4p).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(B4p));
