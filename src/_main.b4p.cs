@@ -41,15 +41,15 @@ namespace Dbasic {
         /// red band with the prompt. The usable height leaves out 52·scaleY pixels at the bottom.
         /// </summary>
         private string __main_drawheadingmain() {
-            string var__main_white, var__main_height, var__main_i1, var__main_red, var__main_heading, var__main_width;
-            var__main_white = ""; var__main_height = ""; var__main_i1 = ""; var__main_red = ""; var__main_heading = ""; var__main_width = "";
+            string var__main_transcolor, var__main_height, var__main_i1, var__main_textcolor, var__main_heading, var__main_width;
+            var__main_transcolor = ""; var__main_height = ""; var__main_i1 = ""; var__main_textcolor = ""; var__main_heading = ""; var__main_width = "";
 
             try {
                 
-                  var__main_white = Color.FromArgb(0,128, 255).ToArgb().ToString(cul);
+                  var__main_transcolor = Color.FromArgb(0,128, 255).ToArgb().ToString(cul);
                   // Fills the whole fore layer with transColor. This wipes any earlier drawing
                   // before the bands are drawn.
-                  transColor = Color.FromArgb((int)Double.Parse(var__main_white, cul));
+                  transColor = Color.FromArgb((int)Double.Parse(var__main_transcolor, cul));
                   foreBrush.Color = transColor;
                   __main_mainmenu.ForeLayer = Boolean.Parse("true".ToLower(cul));
                   __main_mainmenu.show();
@@ -64,7 +64,7 @@ namespace Dbasic {
                     var__main_i1 = (double.Parse(var__main_i1, cul) + 1).ToString(cul);
                   }
                   // -1 as ARGB is opaque white.
-                  var__main_red = ("-1").ToString(cul);
+                  var__main_textcolor = ("-1").ToString(cul);
                   // Reads the field var__main_extbol. No local of that name exists in this method.
                   if (LCompareEqual(var__main_extbol, "true"))
                   {
@@ -79,7 +79,7 @@ namespace Dbasic {
                   Boolean.Parse("true".ToLower(cul)),Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)));
                   // The bold style is switched on only around this one drawString and then
                   // cleared.
-                  __main_mainmenu.drawString(__main_mainmenu.foreGraphics,var__main_heading,12,1,3,Int32.Parse(var__main_width, cul),27,Color.FromArgb((int)(Double.Parse(var__main_red, cul))));
+                  __main_mainmenu.drawString(__main_mainmenu.foreGraphics,var__main_heading,12,1,3,Int32.Parse(var__main_width, cul),27,Color.FromArgb((int)(Double.Parse(var__main_textcolor, cul))));
                   __main_flib.SetFontStyle(((Control)CEnhancedObject.GetControlStringOrRef("main","MainMenu")),
                   Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)));
                   //draw next red rectangle
@@ -90,11 +90,11 @@ namespace Dbasic {
                     var__main_i1 = (double.Parse(var__main_i1, cul) + 1).ToString(cul);
                   }
                   //print next heading
-                  var__main_red = ("-1").ToString(cul);
+                  var__main_textcolor = ("-1").ToString(cul);
                   var__main_heading = ("  Select the desired time period").ToString(cul);
                   __main_flib.SetFontStyle(((Control)CEnhancedObject.GetControlStringOrRef("main","MainMenu")),
                   Boolean.Parse("true".ToLower(cul)),Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)));
-                  __main_mainmenu.drawString(__main_mainmenu.foreGraphics,var__main_heading,11,1,50,Int32.Parse(var__main_width, cul),68,Color.FromArgb((int)(Double.Parse(var__main_red, cul))));
+                  __main_mainmenu.drawString(__main_mainmenu.foreGraphics,var__main_heading,11,1,50,Int32.Parse(var__main_width, cul),68,Color.FromArgb((int)(Double.Parse(var__main_textcolor, cul))));
                   __main_flib.SetFontStyle(((Control)CEnhancedObject.GetControlStringOrRef("main","MainMenu")),
                   Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)));
                 return "";
@@ -155,12 +155,12 @@ namespace Dbasic {
         /// 153, and its prompt depends on the period in dwmy.
         /// </summary>
         private string __main_drawheadingfselbior() {
-            string var__main_white, var__main_height, var__main_i1, var__main_red, var__main_heading, var__main_columnheading, var__main_width;
-            var__main_white = ""; var__main_height = ""; var__main_i1 = ""; var__main_red = ""; var__main_heading = ""; var__main_columnheading = ""; var__main_width = "";
+            string var__main_transcolor, var__main_height, var__main_i1, var__main_textcolor, var__main_heading, var__main_columnheading, var__main_width;
+            var__main_transcolor = ""; var__main_height = ""; var__main_i1 = ""; var__main_textcolor = ""; var__main_heading = ""; var__main_columnheading = ""; var__main_width = "";
             try {
                 
-                  var__main_white = Color.FromArgb(0,128, 255).ToArgb().ToString(cul);
-                  transColor = Color.FromArgb((int)Double.Parse(var__main_white, cul));
+                  var__main_transcolor = Color.FromArgb(0,128, 255).ToArgb().ToString(cul);
+                  transColor = Color.FromArgb((int)Double.Parse(var__main_transcolor, cul));
                   foreBrush.Color = transColor;
                   __main_fselbior.ForeLayer = Boolean.Parse("true".ToLower(cul));
                   __main_fselbior.show();
@@ -173,7 +173,7 @@ namespace Dbasic {
                     __main_fselbior.line(__main_fselbior.foreGraphics,0,Int32.Parse(var__main_i1, cul),Int32.Parse(var__main_width, cul),Int32.Parse(var__main_i1, cul),Color.FromArgb((int)(Color.FromArgb(10, 32, 96).ToArgb())),false,false);
                     var__main_i1 = (double.Parse(var__main_i1, cul) + 1).ToString(cul);
                   }
-                  var__main_red = ("-1").ToString(cul);
+                  var__main_textcolor = ("-1").ToString(cul);
                   if (LCompareEqual(var__main_extbol, "true"))
                   {
                     var__main_heading = ("  EXTENDED BIORHYTHMS").ToString(cul);
@@ -185,7 +185,7 @@ namespace Dbasic {
                   //print heading
                   __main_flib.SetFontStyle(((Control)CEnhancedObject.GetControlStringOrRef("main","FselBior"))
                   ,Boolean.Parse("true".ToLower(cul)),Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)));
-                  __main_fselbior.drawString(__main_fselbior.foreGraphics,var__main_heading,12,1,3,Int32.Parse(var__main_width, cul),27,Color.FromArgb((int)(Double.Parse(var__main_red, cul))));
+                  __main_fselbior.drawString(__main_fselbior.foreGraphics,var__main_heading,12,1,3,Int32.Parse(var__main_width, cul),27,Color.FromArgb((int)(Double.Parse(var__main_textcolor, cul))));
                   __main_flib.SetFontStyle(((Control)CEnhancedObject.GetControlStringOrRef("main","FselBior"))
                   ,Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)));
                   //draw next rectangle
@@ -210,10 +210,10 @@ namespace Dbasic {
                     var__main_i1 = (double.Parse(var__main_i1, cul) + 1).ToString(cul);
                   }
                   //print next heading
-                  var__main_red = ("-1").ToString(cul);
+                  var__main_textcolor = ("-1").ToString(cul);
                   __main_flib.SetFontStyle(((Control)CEnhancedObject.GetControlStringOrRef("main","FselBior")),
                   Boolean.Parse("true".ToLower(cul)),Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)));
-                  __main_fselbior.drawString(__main_fselbior.foreGraphics,var__main_columnheading,9,1,136,Int32.Parse(var__main_width, cul),153,Color.FromArgb((int)(Double.Parse(var__main_red, cul))));
+                  __main_fselbior.drawString(__main_fselbior.foreGraphics,var__main_columnheading,9,1,136,Int32.Parse(var__main_width, cul),153,Color.FromArgb((int)(Double.Parse(var__main_textcolor, cul))));
                   __main_flib.SetFontStyle(((Control)CEnhancedObject.GetControlStringOrRef("main","FselBior")),
                   Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)),Boolean.Parse("false".ToLower(cul)));
                 return "";
@@ -230,29 +230,29 @@ namespace Dbasic {
         /// -100..100.
         /// </summary>
         private string __main_drawbiors(string var__main_physical,string var__main_emotional,string var__main_intellectual,string var__main_intuitional) {
-            string var__main_maxbarwidth, var__main_maxbarheight, var__main_x, var__main_topoffset, var__main_offsetyneg, var__main_bottomoffset;
-            var__main_maxbarwidth = ""; var__main_maxbarheight = ""; var__main_x = ""; var__main_topoffset = ""; var__main_offsetyneg = ""; 
+            string var__main_width, var__main_height, var__main_barwidth, var__main_topoffset, var__main_halfheight, var__main_bottomoffset;
+            var__main_width = ""; var__main_height = ""; var__main_barwidth = ""; var__main_topoffset = ""; var__main_halfheight = ""; 
             var__main_bottomoffset = "";
             try {
                 
-                  var__main_maxbarwidth = ((Screen.PrimaryScreen.Bounds.Width) / 1D).ToString(cul);
-                  var__main_maxbarheight = (((Screen.PrimaryScreen.Bounds.Height) - (52) * scaleY) / 1D).ToString(cul);
+                  var__main_width = ((Screen.PrimaryScreen.Bounds.Width) / 1D).ToString(cul);
+                  var__main_height = (((Screen.PrimaryScreen.Bounds.Height) - (52) * scaleY) / 1D).ToString(cul);
                   // The screen width is split into 9 equal slots: four bars, the gaps between
                   // them, and the outer margins. Example: width 240 gives 26.
-                  var__main_x = (Math.Floor(((Double.Parse(var__main_maxbarwidth, cul)) / 9))).ToString(cul);
+                  var__main_barwidth = (Math.Floor(((Double.Parse(var__main_width, cul)) / 9))).ToString(cul);
                   var__main_topoffset = ((var__main_bartopoffset)).ToString(cul);
                   var__main_bottomoffset = ((var__main_barbotoffset)).ToString(cul);
                   // Half of the usable height between the top and bottom offsets. This is the
                   // length of a 100% bar in either direction.
-                  var__main_offsetyneg = ((((Double.Parse(var__main_maxbarheight, cul)) - (var__main_topoffset == "" ? 0d : Double.Parse(var__main_topoffset, cul)) - (var__main_bottomoffset == "" ? 0d : Double.Parse(var__main_bottomoffset, cul))) / 2D)).ToString(cul);
-                  __main_drawbar(("1"),var__main_physical,Color.FromArgb(255,235,0).ToArgb().ToString(cul),var__main_x,var__main_offsetyneg,var__main_topoffset);
-                  __main_drawbar(("2"),var__main_emotional,("-16776961"),var__main_x,var__main_offsetyneg,var__main_topoffset);
-                  __main_drawbar(("3"),var__main_intellectual,("-16743936"),var__main_x,var__main_offsetyneg,var__main_topoffset);
-                  __main_drawbar(("4"),var__main_intuitional,Color.FromArgb(255,0,255).ToArgb().ToString(cul),var__main_x,var__main_offsetyneg,var__main_topoffset);
+                  var__main_halfheight = ((((Double.Parse(var__main_height, cul)) - (var__main_topoffset == "" ? 0d : Double.Parse(var__main_topoffset, cul)) - (var__main_bottomoffset == "" ? 0d : Double.Parse(var__main_bottomoffset, cul))) / 2D)).ToString(cul);
+                  __main_drawbar(("1"),var__main_physical,Color.FromArgb(255,235,0).ToArgb().ToString(cul),var__main_barwidth,var__main_halfheight,var__main_topoffset);
+                  __main_drawbar(("2"),var__main_emotional,("-16776961"),var__main_barwidth,var__main_halfheight,var__main_topoffset);
+                  __main_drawbar(("3"),var__main_intellectual,("-16743936"),var__main_barwidth,var__main_halfheight,var__main_topoffset);
+                  __main_drawbar(("4"),var__main_intuitional,Color.FromArgb(255,0,255).ToArgb().ToString(cul),var__main_barwidth,var__main_halfheight,var__main_topoffset);
                   // The baseline is at half-height plus the top offset, the same offset_y that
                   // drawbar uses. It is drawn after the bars so it stays visible over them.
-                  var__main_offsetyneg = ((Double.Parse(var__main_offsetyneg, cul)) + (var__main_topoffset == "" ? 0d : Double.Parse(var__main_topoffset, cul))).ToString(cul);
-                  __main_frythms.line(__main_frythms.foreGraphics,0,(int)Double.Parse(var__main_offsetyneg, cul),Int32.Parse(var__main_maxbarwidth, cul),(int)Double.Parse(var__main_offsetyneg, cul),Color.FromArgb((int)(Color.FromArgb(0,0,0).ToArgb())),false,false);
+                  var__main_halfheight = ((Double.Parse(var__main_halfheight, cul)) + (var__main_topoffset == "" ? 0d : Double.Parse(var__main_topoffset, cul))).ToString(cul);
+                  __main_frythms.line(__main_frythms.foreGraphics,0,(int)Double.Parse(var__main_halfheight, cul),Int32.Parse(var__main_width, cul),(int)Double.Parse(var__main_halfheight, cul),Color.FromArgb((int)(Color.FromArgb(0,0,0).ToArgb())),false,false);
                 return "";
             }
             catch (Exception exc1)
@@ -289,21 +289,21 @@ namespace Dbasic {
 
 /* Calc the CircaDian function */
         private string __main_calccircadian(string var__main_addday) {
-            string var__main_cad, var__main_circadian;
-            var__main_cad = ""; var__main_circadian = "";
+            string var__main_shift, var__main_circadian;
+            var__main_shift = ""; var__main_circadian = "";
             try {
                 
                   // When mf is "2", the -π/2 shift turns the sine into -cos. Otherwise the curve
                   // starts at 0.
                   if (LCompareEqual(var__main_mf, "2"))
                   {
-                    var__main_cad = ((-1.5707963265)).ToString(cul);
+                    var__main_shift = ((-1.5707963265)).ToString(cul);
                   }
                   else
                   {
-                    var__main_cad = ("0").ToString(cul);
+                    var__main_shift = ("0").ToString(cul);
                   };
-                  var__main_circadian = (Math.Sin(6.283185306 * (var__main_addday == "" ? 0d : Double.Parse(var__main_addday, cul)) + (Double.Parse(var__main_cad, cul)))).ToString(cul);
+                  var__main_circadian = (Math.Sin(6.283185306 * (var__main_addday == "" ? 0d : Double.Parse(var__main_addday, cul)) + (Double.Parse(var__main_shift, cul)))).ToString(cul);
                 return var__main_circadian;
             }
             catch (Exception exc1)
@@ -315,21 +315,21 @@ namespace Dbasic {
         
 /* Calc the UltraDian function */
         private string __main_calcultradian(string var__main_addday) {
-            string var__main_dd, var__main_ultradian;
-            var__main_dd = ""; var__main_ultradian = "";
+            string var__main_shift, var__main_ultradian;
+            var__main_shift = ""; var__main_ultradian = "";
             try {
                 
                   // A shift of π inverts the sine. When mf is "2", -π/2 is used instead, giving
                   // -cos.
                   if (LCompareEqual(var__main_mf, "2"))
                   {
-                    var__main_dd = ((-1.5707963265)).ToString(cul);
+                    var__main_shift = ((-1.5707963265)).ToString(cul);
                   }
                   else
                   {
-                    var__main_dd = ("3.141592653").ToString(cul);
+                    var__main_shift = ("3.141592653").ToString(cul);
                   };
-                  var__main_ultradian = (Math.Sin(6.283185306 * (var__main_addday == "" ? 0d : Double.Parse(var__main_addday, cul)) * 11 + (Double.Parse(var__main_dd, cul)))).ToString(cul);
+                  var__main_ultradian = (Math.Sin(6.283185306 * (var__main_addday == "" ? 0d : Double.Parse(var__main_addday, cul)) * 11 + (Double.Parse(var__main_shift, cul)))).ToString(cul);
                 return var__main_ultradian;
             }
             catch (Exception exc1)
@@ -347,10 +347,10 @@ namespace Dbasic {
         /// </summary>
         private string __main_drawbar(string var__main_bnum,string var__main_bior,string var__main_bcolour,string var__main_barwidth,string var__main_maxbarheight,string var__main_topoffset) {
             string var__main_x, var__main_maxbarwidth, var__main_bh, var__main_offset_y, var__main_offsetyneg, var__main_i1;
-            string doformat1, doformat2, var__main_text, var__main_whitecolour;
+            string doformat1, doformat2, var__main_text, var__main_blackcolour;
             var__main_x = ""; var__main_maxbarwidth = ""; var__main_bh = ""; var__main_offset_y = ""; var__main_offsetyneg = ""; 
             var__main_i1 = "";
-            doformat1 = ""; doformat2 = ""; var__main_text = ""; var__main_whitecolour = "";
+            doformat1 = ""; doformat2 = ""; var__main_text = ""; var__main_blackcolour = "";
             
             try {
                   // Bars sit in odd slots of width barwidth, leaving an even slot gap between
@@ -371,7 +371,7 @@ namespace Dbasic {
                     __main_frythms.line(__main_frythms.foreGraphics,(int)Double.Parse(var__main_i1, cul),(int)Double.Parse(var__main_offset_y, cul),(int)Double.Parse(var__main_i1, cul),(int)Double.Parse(var__main_offsetyneg, cul),Color.FromArgb((int)(var__main_bcolour == "" ? 0d : Double.Parse(var__main_bcolour, cul))),false,false);
                     var__main_i1 = (double.Parse(var__main_i1, cul) + 1).ToString(cul);
                   }
-                  var__main_whitecolour = Color.FromArgb(0,0, 0).ToArgb().ToString(cul);
+                  var__main_blackcolour = Color.FromArgb(0,0, 0).ToArgb().ToString(cul);
                   // The value label goes just above the top of a rising bar, 15 pixels up, or just
                   // below the end of a falling bar.
                   if ((var__main_bior == "" ? 0d : Double.Parse(var__main_bior, cul)) > 0)
@@ -391,7 +391,7 @@ namespace Dbasic {
                   // The label box spans two slot widths from x, so the text can run past the bar
                   // into the gap.
                   var__main_maxbarwidth = ((Double.Parse(var__main_x, cul)) + 2 * (var__main_barwidth == "" ? 0d : Double.Parse(var__main_barwidth, cul))).ToString(cul);
-                  __main_frythms.drawString(__main_frythms.foreGraphics,var__main_text,(var__main_fontsize == "" ? 0d : Double.Parse(var__main_fontsize, cul)),(int)Double.Parse(var__main_x, cul),(int)Double.Parse(var__main_offsetyneg, cul),(int)Double.Parse(var__main_maxbarwidth, cul),(int)(Double.Parse(var__main_offsetyneg, cul) + 14),Color.FromArgb((int)(Double.Parse(var__main_whitecolour, cul))));
+                  __main_frythms.drawString(__main_frythms.foreGraphics,var__main_text,(var__main_fontsize == "" ? 0d : Double.Parse(var__main_fontsize, cul)),(int)Double.Parse(var__main_x, cul),(int)Double.Parse(var__main_offsetyneg, cul),(int)Double.Parse(var__main_maxbarwidth, cul),(int)(Double.Parse(var__main_offsetyneg, cul) + 14),Color.FromArgb((int)(Double.Parse(var__main_blackcolour, cul))));
                   // The name label goes on the opposite side of the baseline from the bar: above
                   // it for a falling or zero bar, below it for a rising one.
                   var__main_offsetyneg = ((Double.Parse(var__main_offset_y, cul)) - 15).ToString(cul);
@@ -399,7 +399,7 @@ namespace Dbasic {
                   {
                     var__main_offsetyneg = ((Double.Parse(var__main_offset_y, cul)) + 1).ToString(cul);
                   };
-                  __main_frythms.drawString(__main_frythms.foreGraphics,(var__main_strbio[((int)(var__main_bnum == "" ? 0d : Double.Parse(var__main_bnum, cul)))] ?? ""),(var__main_fontsize == "" ? 0d : Double.Parse(var__main_fontsize, cul)),(int)Double.Parse(var__main_x, cul),(int)Double.Parse(var__main_offsetyneg, cul),(int)Double.Parse(var__main_maxbarwidth, cul),(int)(Double.Parse(var__main_offsetyneg, cul) + 14),Color.FromArgb((int)(Double.Parse(var__main_whitecolour, cul))));
+                  __main_frythms.drawString(__main_frythms.foreGraphics,(var__main_strbio[((int)(var__main_bnum == "" ? 0d : Double.Parse(var__main_bnum, cul)))] ?? ""),(var__main_fontsize == "" ? 0d : Double.Parse(var__main_fontsize, cul)),(int)Double.Parse(var__main_x, cul),(int)Double.Parse(var__main_offsetyneg, cul),(int)Double.Parse(var__main_maxbarwidth, cul),(int)(Double.Parse(var__main_offsetyneg, cul) + 14),Color.FromArgb((int)(Double.Parse(var__main_blackcolour, cul))));
                 return "";
             }
             catch (Exception exc1)

@@ -22,15 +22,15 @@ namespace Dbasic
 			{
 			string var__main_bsex = "";
 			string var__main_bticks = "";
-			string var__main_bbday = "";
-			string var__main_bbmonth = "";
-			string var__main_bbyear = "";
+			string var__main_hourok = "";
+			string var__main_diffok = "";
+			string var__main_sexok = "";
 			string var__main_bdiff = "";
-			string var__main_jpob = "";
+			string var__main_tickb = "";
 			string var__main_timeticks = "";
-			string var__main_t = "";
-			string var__main_jext = "";
-			string var__main_v = "";
+			string var__main_diffcase = "";
+			string var__main_hourcase = "";
+			string var__main_sexcase = "";
 			bool _ift_1 = false;
 			bool _ift_2 = false;
 			bool _ift_3 = false;
@@ -63,64 +63,63 @@ namespace Dbasic
 			else {
 				var__main_extbol = "false";
 			}
-			var__main_bbday = "false";
-			var__main_bbmonth = "false";
-			var__main_bbyear = "false";
+			var__main_hourok = "false";
+			var__main_diffok = "false";
+			var__main_sexok = "false";
 			_ift_1 = false;
-			var__main_jext = var__main_timeb;
+			var__main_hourcase = var__main_timeb;
 			// Runs at most twice. An empty hour is retried as "0", so a blank hour counts as valid
 			// midnight. Only the exact strings "0" to "23" pass, so "07" or " 7" fail.
 			while(true) {
-				if (var__main_jext == "0" || var__main_jext == "1" || var__main_jext == "2" || var__main_jext == "3" || var__main_jext == "4" || var__main_jext == "5" || var__main_jext == "6" || var__main_jext == "7" || var__main_jext == "8" || var__main_jext == "9" || var__main_jext == "10" || var__main_jext == "11" || var__main_jext == "12" || var__main_jext == "13" || var__main_jext == "14" || var__main_jext == "15" || var__main_jext == "16" || var__main_jext == "17" || var__main_jext == "18" || var__main_jext == "19" || var__main_jext == "20" || var__main_jext == "21" || var__main_jext == "22" || var__main_jext == "23") {
-					var__main_bbday = "true";
+				if (var__main_hourcase == "0" || var__main_hourcase == "1" || var__main_hourcase == "2" || var__main_hourcase == "3" || var__main_hourcase == "4" || var__main_hourcase == "5" || var__main_hourcase == "6" || var__main_hourcase == "7" || var__main_hourcase == "8" || var__main_hourcase == "9" || var__main_hourcase == "10" || var__main_hourcase == "11" || var__main_hourcase == "12" || var__main_hourcase == "13" || var__main_hourcase == "14" || var__main_hourcase == "15" || var__main_hourcase == "16" || var__main_hourcase == "17" || var__main_hourcase == "18" || var__main_hourcase == "19" || var__main_hourcase == "20" || var__main_hourcase == "21" || var__main_hourcase == "22" || var__main_hourcase == "23") {
+					var__main_hourok = "true";
 					_ift_1 = true;
 				}
-				if (_ift_1 || !(var__main_jext == "")) {
+				if (_ift_1 || !(var__main_hourcase == "")) {
 					break;
 				}
-				var__main_jext = "0";
+				var__main_hourcase = "0";
 			}
 			_ift_2 = false;
-			var__main_t = var__main_bdiff;
+			var__main_diffcase = var__main_bdiff;
 			// Same pattern for the offset: exact strings -23 to 23 pass, and empty becomes "0".
 			// The negative values are built with cul so they match how they would be formatted.
 			while(true) {
-				if (var__main_t == "0" || var__main_t == "1" || var__main_t == "2" || var__main_t == "3" || var__main_t == "4" || var__main_t == "5" || var__main_t == "6" || var__main_t == "7" || var__main_t == "8" || var__main_t == "9" || var__main_t == "10" || var__main_t == "11" || var__main_t == "12" || var__main_t == "13" || var__main_t == "14" || var__main_t == "15" || var__main_t == "16" || var__main_t == "17" || var__main_t == "18" || var__main_t == "19" || var__main_t == "20" || var__main_t == "21" || var__main_t == "22" || var__main_t == "23") {
-					var__main_bbmonth = "true";
+				if (var__main_diffcase == "0" || var__main_diffcase == "1" || var__main_diffcase == "2" || var__main_diffcase == "3" || var__main_diffcase == "4" || var__main_diffcase == "5" || var__main_diffcase == "6" || var__main_diffcase == "7" || var__main_diffcase == "8" || var__main_diffcase == "9" || var__main_diffcase == "10" || var__main_diffcase == "11" || var__main_diffcase == "12" || var__main_diffcase == "13" || var__main_diffcase == "14" || var__main_diffcase == "15" || var__main_diffcase == "16" || var__main_diffcase == "17" || var__main_diffcase == "18" || var__main_diffcase == "19" || var__main_diffcase == "20" || var__main_diffcase == "21" || var__main_diffcase == "22" || var__main_diffcase == "23") {
+					var__main_diffok = "true";
 					_ift_2 = true;
 				}
-				else if (var__main_t == (-1).ToString(cul) || var__main_t == (-2).ToString(cul) || var__main_t == (-3).ToString(cul) || var__main_t == (-4).ToString(cul) || var__main_t == (-5).ToString(cul) || var__main_t == (-6).ToString(cul) || var__main_t == (-7).ToString(cul) || var__main_t == (-8).ToString(cul) || var__main_t == (-9).ToString(cul) || var__main_t == (-10).ToString(cul) || var__main_t == (-11).ToString(cul) || var__main_t == (-12).ToString(cul) || var__main_t == (-13).ToString(cul) || var__main_t == (-14).ToString(cul) || var__main_t == (-15).ToString(cul) || var__main_t == (-16).ToString(cul) || var__main_t == (-17).ToString(cul) || var__main_t == (-18).ToString(cul) || var__main_t == (-19).ToString(cul) || var__main_t == (-20).ToString(cul) || var__main_t == (-21).ToString(cul) || var__main_t == (-22).ToString(cul) || var__main_t == (-23).ToString(cul)) {
-					var__main_bbmonth = "true";
+				else if (var__main_diffcase == (-1).ToString(cul) || var__main_diffcase == (-2).ToString(cul) || var__main_diffcase == (-3).ToString(cul) || var__main_diffcase == (-4).ToString(cul) || var__main_diffcase == (-5).ToString(cul) || var__main_diffcase == (-6).ToString(cul) || var__main_diffcase == (-7).ToString(cul) || var__main_diffcase == (-8).ToString(cul) || var__main_diffcase == (-9).ToString(cul) || var__main_diffcase == (-10).ToString(cul) || var__main_diffcase == (-11).ToString(cul) || var__main_diffcase == (-12).ToString(cul) || var__main_diffcase == (-13).ToString(cul) || var__main_diffcase == (-14).ToString(cul) || var__main_diffcase == (-15).ToString(cul) || var__main_diffcase == (-16).ToString(cul) || var__main_diffcase == (-17).ToString(cul) || var__main_diffcase == (-18).ToString(cul) || var__main_diffcase == (-19).ToString(cul) || var__main_diffcase == (-20).ToString(cul) || var__main_diffcase == (-21).ToString(cul) || var__main_diffcase == (-22).ToString(cul) || var__main_diffcase == (-23).ToString(cul)) {
+					var__main_diffok = "true";
 					_ift_2 = true;
 				}
-				if (_ift_2 || !(var__main_t == "")) {
+				if (_ift_2 || !(var__main_diffcase == "")) {
 					break;
 				}
-				var__main_t = "0";
+				var__main_diffcase = "0";
 			}
 			_ift_3 = false;
-			var__main_v = var__main_bsex;
+			var__main_sexcase = var__main_bsex;
 			// Only "M" (mf = 1) or "F" (mf = 2) pass. Empty is retried as "0", which matches
 			// neither, so a blank sex always fails.
 			while(true) {
-				if (var__main_v == "M") {
-					var__main_bbyear = "true";
+				if (var__main_sexcase == "M") {
+					var__main_sexok = "true";
 					var__main_mf = "1";
 					_ift_3 = true;
 				}
-				else if (var__main_v == "F") {
-					var__main_bbyear = "true";
+				else if (var__main_sexcase == "F") {
+					var__main_sexok = "true";
 					var__main_mf = "2";
 					_ift_3 = true;
 				}
-				if (_ift_3 || !(var__main_v == "")) {
+				if (_ift_3 || !(var__main_sexcase == "")) {
 					break;
 				}
-				var__main_v = "0";
+				var__main_sexcase = "0";
 			}
-			// The three flags are reused here as "hour ok", "offset ok" and "sex ok". All must be
-			// "true" before anything is written.
-			if (LCompareEqual(var__main_bbday, "true") && LCompareEqual(var__main_bbmonth, "true") && LCompareEqual(var__main_bbyear, "true")) {
+			// The hour, offset and sex must all be "true" before anything is written.
+			if (LCompareEqual(var__main_hourok, "true") && LCompareEqual(var__main_diffok, "true") && LCompareEqual(var__main_sexok, "true")) {
 				// The file is created with overwrite, not append, as UTF-8. Add throws if
 				// "_main_filout" is still registered, so the close and remove below must run
 				// before the next save.
@@ -152,11 +151,11 @@ namespace Dbasic
 				var__main_byear = (new DateTime((long)(double.Parse(var__main_bticks, cul)+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)))).Year.ToString(cul);
 				var__main_bmonth = (new DateTime((long)(double.Parse(var__main_bticks, cul)+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)))).Month.ToString(cul);
 				var__main_bday = (new DateTime((long)(double.Parse(var__main_bticks, cul)+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)))).Day.ToString(cul);
-				var__main_jpob = __main_mydateadd("0", var__main_byear, var__main_bmonth, var__main_bday);
+				var__main_tickb = __main_mydateadd("0", var__main_byear, var__main_bmonth, var__main_bday);
 				// Subtracts the value __main_mydateadd gives for that year, month and day.
 				// Dividing by 36e9 ticks per hour then turns the rest into hours, so 2.52e11
 				// becomes 7. After this, timeb holds that hour figure, not the typed hour.
-				var__main_timeticks = (double.Parse(var__main_bticks, cul)+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)-(var__main_jpob==""?0:double.Parse(var__main_jpob, cul))).ToString(cul);
+				var__main_timeticks = (double.Parse(var__main_bticks, cul)+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)-(var__main_tickb==""?0:double.Parse(var__main_tickb, cul))).ToString(cul);
 				var__main_timeb = ((var__main_timeticks==""?0:double.Parse(var__main_timeticks, cul))/(36e9)).ToString(cul);
 				__main_designbuttons();
 				__main_finsert.close();
@@ -257,19 +256,19 @@ namespace Dbasic
 			/// </summary>
 			private string __main_drawdwmybior(string var__main_bperiod) 
 			{
-			string var__main_jpob = "";
 			string var__main_tickb = "";
+			string var__main_tickdel = "";
 			string var__main_sigwidth = "";
 			string var__main_maxsigheight = "";
 			string var__main_sigstart = "";
-			string var__main_tt = "";
+			string var__main_dwmycase = "";
 			bool _ift_4 = false;
 		try {
 			System.Windows.Forms.Cursor.Current = (Boolean.Parse("true".ToLower(cul))?System.Windows.Forms.Cursors.WaitCursor:System.Windows.Forms.Cursors.Default);
-			var__main_jpob = __main_mydateadd("0", var__main_byear, var__main_bmonth, var__main_bday);
+			var__main_tickb = __main_mydateadd("0", var__main_byear, var__main_bmonth, var__main_bday);
 			// Turns the hour figure into ticks counted from tick 0. For example, 7 hours gives
 			// 2.52e11.
-			var__main_tickb = new DateTime(0).AddHours((var__main_timeb==""?0:double.Parse(var__main_timeb, cul))).AddMinutes(0).AddSeconds(0).Ticks.ToString(cul);
+			var__main_tickdel = new DateTime(0).AddHours((var__main_timeb==""?0:double.Parse(var__main_timeb, cul))).AddMinutes(0).AddSeconds(0).Ticks.ToString(cul);
 			var__main_sigwidth = ((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width)/1).ToString(cul);
 			// maxsigheight is half of the screen height left after 52 scaled pixels and both line
 			// offsets. sigstart is the middle line. For example, height 320, scaleY 1 and offsets
@@ -278,30 +277,28 @@ namespace Dbasic
 			var__main_maxsigheight = ((((var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))-(var__main_lintopoffset==""?0:double.Parse(var__main_lintopoffset, cul))-(var__main_linbotoffset==""?0:double.Parse(var__main_linbotoffset, cul)))/2)).ToString(cul);
 			var__main_sigstart = ((var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))+(var__main_lintopoffset==""?0:double.Parse(var__main_lintopoffset, cul))).ToString(cul);
 			_ift_4 = false;
-			var__main_tt = var__main_dwmy;
+			var__main_dwmycase = var__main_dwmy;
 			while(true) {
-				if (var__main_tt == "1") {
-					// Arguments are positional. calcdaybior receives this method's tickb as its
-					// tickdel and this jpob as its tickb.
-					__main_calcdaybior(var__main_bperiod, var__main_tickb, var__main_jpob, var__main_sigwidth, var__main_maxsigheight, var__main_lintopoffset, var__main_sigstart);
+				if (var__main_dwmycase == "1") {
+					__main_calcdaybior(var__main_bperiod, var__main_tickdel, var__main_tickb, var__main_sigwidth, var__main_maxsigheight, var__main_lintopoffset, var__main_sigstart);
 					_ift_4 = true;
 				}
-				else if (var__main_tt == "2") {
-					__main_calcweekbior(var__main_bperiod, var__main_tickb, var__main_jpob, var__main_sigwidth, var__main_maxsigheight, var__main_lintopoffset, var__main_sigstart);
+				else if (var__main_dwmycase == "2") {
+					__main_calcweekbior(var__main_bperiod, var__main_tickdel, var__main_tickb, var__main_sigwidth, var__main_maxsigheight, var__main_lintopoffset, var__main_sigstart);
 					_ift_4 = true;
 				}
-				else if (var__main_tt == "3") {
-					__main_calcmonthbior(var__main_bperiod, var__main_tickb, var__main_jpob, var__main_sigwidth, var__main_maxsigheight, var__main_lintopoffset, var__main_sigstart);
+				else if (var__main_dwmycase == "3") {
+					__main_calcmonthbior(var__main_bperiod, var__main_tickdel, var__main_tickb, var__main_sigwidth, var__main_maxsigheight, var__main_lintopoffset, var__main_sigstart);
 					_ift_4 = true;
 				}
-				else if (var__main_tt == "4") {
-					__main_calcyearbior(var__main_bperiod, var__main_tickb, var__main_jpob, var__main_sigwidth, var__main_maxsigheight, var__main_lintopoffset, var__main_sigstart);
+				else if (var__main_dwmycase == "4") {
+					__main_calcyearbior(var__main_bperiod, var__main_tickdel, var__main_tickb, var__main_sigwidth, var__main_maxsigheight, var__main_lintopoffset, var__main_sigstart);
 					_ift_4 = true;
 				}
-				if (_ift_4 || !(var__main_tt == "")) {
+				if (_ift_4 || !(var__main_dwmycase == "")) {
 					break;
 				}
-				var__main_tt = "0";
+				var__main_dwmycase = "0";
 			}
 		}
 		catch (Exception e) {
@@ -317,22 +314,22 @@ namespace Dbasic
 			/// </summary>
 			private string __main_calcdaybior(string var__main_bperiod, string var__main_tickdel, string var__main_tickb, string var__main_sigwidth, string var__main_maxsigheight, string var__main_topoffset, string var__main_sigstart) 
 			{
-			string var__main_alyday = "";
+			string var__main_level = "";
 			string var__main_scrwidth = "";
 			string var__main_counter = "";
-			string var__main_dwin = "";
-			string var__main_xofst = "";
+			string var__main_addday = "";
+			string var__main_delday = "";
 			string var__main_cnt = "";
 			string var__main_win = "";
 			string var__main_j = "";
-			string var__main_jpob = "";
+			string var__main_k = "";
 			string var__main_pd = "";
 			string var__main_h = "";
 			string var__main_safth = "";
 		try {
-			var__main_alyday = "0";
+			var__main_level = "0";
 			var__main_scrwidth = ((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width)/1).ToString(cul);
-			__main_calcday(ref var__main_counter, ref var__main_dwin, ref var__main_xofst, var__main_yearg, var__main_monthg, var__main_dayg, "0", "0", var__main_tickb, var__main_tickdel);
+			__main_calcday(ref var__main_counter, ref var__main_addday, ref var__main_delday, var__main_yearg, var__main_monthg, var__main_dayg, "0", "0", var__main_tickb, var__main_tickdel);
 			var__main_cnt = (-1).ToString(cul);
 			// 1/240 of a day. Times 8.64e11 ticks per day, touchstep is 3.6e9 ticks, which is 6
 			// minutes.
@@ -340,28 +337,28 @@ namespace Dbasic
 			var__main_touchstart = __main_mydateadd("0", var__main_yearg, var__main_monthg, var__main_dayg);
 			var__main_touchstep = ((var__main_win==""?0:double.Parse(var__main_win, cul))*8.64e11).ToString(cul);
 			// Starts one step below zero so the first increment samples offset 0.
-			var__main_dwin = (-1*(var__main_win==""?0:double.Parse(var__main_win, cul))).ToString(cul);
+			var__main_addday = (-1*(var__main_win==""?0:double.Parse(var__main_win, cul))).ToString(cul);
 			var__main_j = "0";
 			double _loopend_1 = 23; // For j = 0 To 23
 			double _loopvar_1 = (var__main_j==""?0:double.Parse(var__main_j, cul));
 			// 24 * 10 nested passes give exactly 240 samples, cnt 0 to 239.
 			while (_loopvar_1 <= _loopend_1) {
-				var__main_jpob = "0";
-				double _loopend_2 = 9; // For jpob = 0 To 9
-				double _loopvar_2 = (var__main_jpob==""?0:double.Parse(var__main_jpob, cul));
+				var__main_k = "0";
+				double _loopend_2 = 9; // For k = 0 To 9
+				double _loopvar_2 = (var__main_k==""?0:double.Parse(var__main_k, cul));
 				while (_loopvar_2 <= _loopend_2) {
-					var__main_dwin = ((var__main_dwin==""?0:double.Parse(var__main_dwin, cul)) + (var__main_win==""?0:double.Parse(var__main_win, cul))).ToString(cul);
+					var__main_addday = ((var__main_addday==""?0:double.Parse(var__main_addday, cul)) + (var__main_win==""?0:double.Parse(var__main_win, cul))).ToString(cul);
 					var__main_cnt = ((var__main_cnt==""?0:double.Parse(var__main_cnt, cul)) + 1).ToString(cul);
-					__main_calconebior(ref var__main_alyday, var__main_bperiod, var__main_counter, var__main_dwin, var__main_xofst);
+					__main_calconebior(ref var__main_level, var__main_bperiod, var__main_counter, var__main_addday, var__main_delday);
 					// x spreads the samples over sigwidth - 1 pixels. For example, width 240 and
 					// cnt 120 give floor(0.5 * 239) = 119.
 					var__main_arx[(int)(var__main_cnt==""?0:double.Parse(var__main_cnt, cul))] = Math.Floor((var__main_cnt==""?0:double.Parse(var__main_cnt, cul))/240*((var__main_sigwidth==""?0:double.Parse(var__main_sigwidth, cul))-1));
-					// alyday is scaled as a percentage of maxsigheight, then flipped so positive
+					// level is scaled as a percentage of maxsigheight, then flipped so positive
 					// values plot above the midline: y = sigstart - pd.
-					var__main_pd = Math.Floor((var__main_alyday==""?0:double.Parse(var__main_alyday, cul))*(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))/100).ToString(cul);
+					var__main_pd = Math.Floor((var__main_level==""?0:double.Parse(var__main_level, cul))*(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))/100).ToString(cul);
 					var__main_ary[(int)(var__main_cnt==""?0:double.Parse(var__main_cnt, cul))] = (var__main_pd==""?0:double.Parse(var__main_pd, cul))*-1+(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))+(var__main_topoffset==""?0:double.Parse(var__main_topoffset, cul));
 					_loopvar_2 = _loopvar_2 + 1;
-					var__main_jpob = _loopvar_2.ToString(cul);
+					var__main_k = _loopvar_2.ToString(cul);
 				}
 				_loopvar_1 = _loopvar_1 + 1;
 				var__main_j = _loopvar_1.ToString(cul);
@@ -444,13 +441,13 @@ namespace Dbasic
 			double _loopend_6 = 4; // For j = 0 To 4
 			double _loopvar_6 = (var__main_j==""?0:double.Parse(var__main_j, cul));
 			while (_loopvar_6 <= _loopend_6) {
-				var__main_alyday = ((var__main_cnt==""?0:double.Parse(var__main_cnt, cul)) + (var__main_j==""?0:double.Parse(var__main_j, cul)) * (var__main_win==""?0:double.Parse(var__main_win, cul))).ToString(cul);
+				var__main_level = ((var__main_cnt==""?0:double.Parse(var__main_cnt, cul)) + (var__main_j==""?0:double.Parse(var__main_j, cul)) * (var__main_win==""?0:double.Parse(var__main_win, cul))).ToString(cul);
 				// safth starts at 150 and drops by 50 before use, so the labels read 100, 50, 0,
 				// -50, -100. The j == 2 label (0) is skipped on the midline.
 				var__main_safth = ((var__main_safth==""?0:double.Parse(var__main_safth, cul)) - 50).ToString(cul);
-				__main_frythms.line(__main_frythms.foreGraphics, 0, (int)(var__main_alyday==""?0:double.Parse(var__main_alyday, cul)), 5, (int)(var__main_alyday==""?0:double.Parse(var__main_alyday, cul)), Color.FromArgb((int)Color.FromArgb(0, 0, 0).ToArgb()), false, false);
+				__main_frythms.line(__main_frythms.foreGraphics, 0, (int)(var__main_level==""?0:double.Parse(var__main_level, cul)), 5, (int)(var__main_level==""?0:double.Parse(var__main_level, cul)), Color.FromArgb((int)Color.FromArgb(0, 0, 0).ToArgb()), false, false);
 				if ((var__main_j==""?0:double.Parse(var__main_j, cul)) < 2 || (var__main_j==""?0:double.Parse(var__main_j, cul)) > 2) {
-					__main_frythms.drawString(__main_frythms.foreGraphics, var__main_safth, var__main_fontsize==""?0:double.Parse(var__main_fontsize, cul), 9, (int)((var__main_alyday==""?0:double.Parse(var__main_alyday, cul)) - 7), 39, (int)((var__main_alyday==""?0:double.Parse(var__main_alyday, cul)) + 7), Color.FromArgb((int)Color.FromArgb(0, 0, 0).ToArgb()));
+					__main_frythms.drawString(__main_frythms.foreGraphics, var__main_safth, var__main_fontsize==""?0:double.Parse(var__main_fontsize, cul), 9, (int)((var__main_level==""?0:double.Parse(var__main_level, cul)) - 7), 39, (int)((var__main_level==""?0:double.Parse(var__main_level, cul)) + 7), Color.FromArgb((int)Color.FromArgb(0, 0, 0).ToArgb()));
 				}
 				_loopvar_6 = _loopvar_6 + 1;
 				var__main_j = _loopvar_6.ToString(cul);

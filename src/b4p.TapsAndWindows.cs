@@ -75,43 +75,43 @@ private string __main_printvalue(string var__main_x, string var__main_y, string 
 {
 try {
 string var__main_width = "";
-string var__main_by = "";
-string var__main_y1 = "";
+string var__main_rightx = "";
+string var__main_tapticks = "";
 string var__main_date1 = "";
 string var__main_time1 = "";
 string var__main_hour = "";
 string var__main_minutes = "";
-string var__main_b = "";
-double var__main_d, var__main_n;
-string var__main_cbr = "";
-string var__main_cbhtnm = "";
-string var__main_cbd = "";
-string var__main_tm = "";
-string var__main_ui = "";
-string var__main_bp = "";
-string var__main_pbior = "";
+string var__main_row = "";
+double var__main_lastrow, var__main_n;
+string var__main_counter = "";
+string var__main_addday = "";
+string var__main_delday = "";
+string var__main_tickdel = "";
+string var__main_level = "";
+string var__main_percent = "";
+string var__main_tickb = "";
 var__main_width = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width.ToString(Dbasic.b4p.cul);
-var__main_b = "42";
-var__main_d = 55;
-var__main_n = (var__main_b == "") ? 0 : System.Double.Parse(var__main_b, Dbasic.b4p.cul);
+var__main_row = "42";
+var__main_lastrow = 55;
+var__main_n = (var__main_row == "") ? 0 : System.Double.Parse(var__main_row, Dbasic.b4p.cul);
 // Fills the rhythm row one horizontal line per pixel row, from y 42 to 55 inclusive, across the
 // full screen width.
-while (var__main_n <= var__main_d) {
-__main_frythms.line(__main_frythms.foreGraphics, (System.Int32)0, (System.Int32)((var__main_b == "") ? 0 : System.Double.Parse(var__main_b, Dbasic.b4p.cul)), (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)((var__main_b == "") ? 0 : System.Double.Parse(var__main_b, Dbasic.b4p.cul)), System.Drawing.Color.FromArgb((System.Int32)((var__main_bgcolor == "") ? 0 : System.Double.Parse(var__main_bgcolor, Dbasic.b4p.cul))), (System.Boolean)false, (System.Boolean)false);
+while (var__main_n <= var__main_lastrow) {
+__main_frythms.line(__main_frythms.foreGraphics, (System.Int32)0, (System.Int32)((var__main_row == "") ? 0 : System.Double.Parse(var__main_row, Dbasic.b4p.cul)), (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)((var__main_row == "") ? 0 : System.Double.Parse(var__main_row, Dbasic.b4p.cul)), System.Drawing.Color.FromArgb((System.Int32)((var__main_bgcolor == "") ? 0 : System.Double.Parse(var__main_bgcolor, Dbasic.b4p.cul))), (System.Boolean)false, (System.Boolean)false);
 var__main_n = var__main_n + 1;
-var__main_b = var__main_n.ToString(Dbasic.b4p.cul);
+var__main_row = var__main_n.ToString(Dbasic.b4p.cul);
 }
 // X position of the right-hand column: half the screen width less 3. For example, 240 wide gives
 // 117.
-var__main_by = ((System.Double)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)) / 2 - 3).ToString(Dbasic.b4p.cul);
+var__main_rightx = ((System.Double)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)) / 2 - 3).ToString(Dbasic.b4p.cul);
 // Maps the tapped x to a tick count. The result is var__main_touchstart plus x scaled to a
 // 240-pixel chart, times var__main_touchstep ticks per unit. For example, on a 480-wide screen,
 // x=100 becomes 50 units. A width of 0 would divide by zero.
-var__main_y1 = ((System.Double)((var__main_touchstart == "") ? 0 : System.Double.Parse(var__main_touchstart, Dbasic.b4p.cul)) + (System.Double)((var__main_x == "") ? 0 : System.Double.Parse(var__main_x, Dbasic.b4p.cul)) * (240 / (System.Double)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul))) * (System.Double)((var__main_touchstep == "") ? 0 : System.Double.Parse(var__main_touchstep, Dbasic.b4p.cul))).ToString(Dbasic.b4p.cul);
+var__main_tapticks = ((System.Double)((var__main_touchstart == "") ? 0 : System.Double.Parse(var__main_touchstart, Dbasic.b4p.cul)) + (System.Double)((var__main_x == "") ? 0 : System.Double.Parse(var__main_x, Dbasic.b4p.cul)) * (240 / (System.Double)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul))) * (System.Double)((var__main_touchstep == "") ? 0 : System.Double.Parse(var__main_touchstep, Dbasic.b4p.cul))).ToString(Dbasic.b4p.cul);
 // The date is built as month/day/year without zero padding, whatever the device locale is.
-var__main_date1 = ("Date: " + new System.DateTime((System.Int64)(var__main_y1 == "" ? 0 : System.Double.Parse(var__main_y1, Dbasic.b4p.cul))).Month.ToString(Dbasic.b4p.cul) + "/" + new System.DateTime((System.Int64)(var__main_y1 == "" ? 0 : System.Double.Parse(var__main_y1, Dbasic.b4p.cul))).Day.ToString(Dbasic.b4p.cul) + "/" + new System.DateTime((System.Int64)(var__main_y1 == "" ? 0 : System.Double.Parse(var__main_y1, Dbasic.b4p.cul))).Year.ToString(Dbasic.b4p.cul));
-var__main_hour = new System.DateTime((System.Int64)(var__main_y1 == "" ? 0 : System.Double.Parse(var__main_y1, Dbasic.b4p.cul))).Hour.ToString(Dbasic.b4p.cul);
-var__main_minutes = new System.DateTime((System.Int64)(var__main_y1 == "" ? 0 : System.Double.Parse(var__main_y1, Dbasic.b4p.cul))).Minute.ToString(Dbasic.b4p.cul);
+var__main_date1 = ("Date: " + new System.DateTime((System.Int64)(var__main_tapticks == "" ? 0 : System.Double.Parse(var__main_tapticks, Dbasic.b4p.cul))).Month.ToString(Dbasic.b4p.cul) + "/" + new System.DateTime((System.Int64)(var__main_tapticks == "" ? 0 : System.Double.Parse(var__main_tapticks, Dbasic.b4p.cul))).Day.ToString(Dbasic.b4p.cul) + "/" + new System.DateTime((System.Int64)(var__main_tapticks == "" ? 0 : System.Double.Parse(var__main_tapticks, Dbasic.b4p.cul))).Year.ToString(Dbasic.b4p.cul));
+var__main_hour = new System.DateTime((System.Int64)(var__main_tapticks == "" ? 0 : System.Double.Parse(var__main_tapticks, Dbasic.b4p.cul))).Hour.ToString(Dbasic.b4p.cul);
+var__main_minutes = new System.DateTime((System.Int64)(var__main_tapticks == "" ? 0 : System.Double.Parse(var__main_tapticks, Dbasic.b4p.cul))).Minute.ToString(Dbasic.b4p.cul);
 // Hour and minute are padded to two digits by hand, so 9:05 shows as "09:05".
 if ((var__main_hour == "" ? 0 : System.Double.Parse(var__main_hour, Dbasic.b4p.cul)) < 10)
 {
@@ -124,33 +124,33 @@ var__main_minutes = ("0" + var__main_minutes);
 var__main_time1 = ("Time: " + var__main_hour + ":" + var__main_minutes);
 // The date row is cleared after the tick position is worked out but before anything is drawn in
 // it.
-var__main_b = "28";
-var__main_d = 41;
-var__main_n = (var__main_b == "") ? 0 : System.Double.Parse(var__main_b, Dbasic.b4p.cul);
-while (var__main_n <= var__main_d) {
-__main_frythms.line(__main_frythms.foreGraphics, (System.Int32)0, (System.Int32)((var__main_b == "") ? 0 : System.Double.Parse(var__main_b, Dbasic.b4p.cul)), (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)((var__main_b == "") ? 0 : System.Double.Parse(var__main_b, Dbasic.b4p.cul)), System.Drawing.Color.FromArgb((System.Int32)((var__main_bgcolor == "") ? 0 : System.Double.Parse(var__main_bgcolor, Dbasic.b4p.cul))), (System.Boolean)false, (System.Boolean)false);
+var__main_row = "28";
+var__main_lastrow = 41;
+var__main_n = (var__main_row == "") ? 0 : System.Double.Parse(var__main_row, Dbasic.b4p.cul);
+while (var__main_n <= var__main_lastrow) {
+__main_frythms.line(__main_frythms.foreGraphics, (System.Int32)0, (System.Int32)((var__main_row == "") ? 0 : System.Double.Parse(var__main_row, Dbasic.b4p.cul)), (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)((var__main_row == "") ? 0 : System.Double.Parse(var__main_row, Dbasic.b4p.cul)), System.Drawing.Color.FromArgb((System.Int32)((var__main_bgcolor == "") ? 0 : System.Double.Parse(var__main_bgcolor, Dbasic.b4p.cul))), (System.Boolean)false, (System.Boolean)false);
 var__main_n = var__main_n + 1;
-var__main_b = var__main_n.ToString(Dbasic.b4p.cul);
+var__main_row = var__main_n.ToString(Dbasic.b4p.cul);
 }
 // Bold is switched on for all four strings and switched off again just before return. If an
 // exception is thrown in between, the bold style stays set.
 __main_flib.SetFontStyle((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "Frythms"), System.Boolean.Parse("true".ToLower(Dbasic.b4p.cul)), System.Boolean.Parse("false".ToLower(Dbasic.b4p.cul)), System.Boolean.Parse("false".ToLower(Dbasic.b4p.cul)), System.Boolean.Parse("false".ToLower(Dbasic.b4p.cul)));
 __main_frythms.drawString(__main_frythms.foreGraphics, var__main_date1, (System.Double)9, (System.Int32)1, (System.Int32)28, (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)41, System.Drawing.Color.FromArgb((System.Int32)((var__main_strcolor == "") ? 0 : System.Double.Parse(var__main_strcolor, Dbasic.b4p.cul))));
-__main_frythms.drawString(__main_frythms.foreGraphics, var__main_time1, (System.Double)9, (System.Int32)((var__main_by == "") ? 0 : System.Double.Parse(var__main_by, Dbasic.b4p.cul)), (System.Int32)28, (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)41, System.Drawing.Color.FromArgb((System.Int32)((var__main_strcolor == "") ? 0 : System.Double.Parse(var__main_strcolor, Dbasic.b4p.cul))));
+__main_frythms.drawString(__main_frythms.foreGraphics, var__main_time1, (System.Double)9, (System.Int32)((var__main_rightx == "") ? 0 : System.Double.Parse(var__main_rightx, Dbasic.b4p.cul)), (System.Int32)28, (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)41, System.Drawing.Color.FromArgb((System.Int32)((var__main_strcolor == "") ? 0 : System.Double.Parse(var__main_strcolor, Dbasic.b4p.cul))));
 // The start of the birth day in ticks, from the fields var__main_byear, var__main_bmonth and
 // var__main_bday.
-var__main_pbior = __main_mydateadd("0", var__main_byear, var__main_bmonth, var__main_bday);
+var__main_tickb = __main_mydateadd("0", var__main_byear, var__main_bmonth, var__main_bday);
 // var__main_timeb is taken as whole hours from tick 0 and turned into a tick count.
-var__main_tm = new System.DateTime(0L).AddHours((var__main_timeb == "") ? 0 : System.Double.Parse(var__main_timeb, Dbasic.b4p.cul)).AddMinutes(0).AddSeconds(0).Ticks.ToString(Dbasic.b4p.cul);
+var__main_tickdel = new System.DateTime(0L).AddHours((var__main_timeb == "") ? 0 : System.Double.Parse(var__main_timeb, Dbasic.b4p.cul)).AddMinutes(0).AddSeconds(0).Ticks.ToString(Dbasic.b4p.cul);
 // Passes the tapped point's date and time as separate string parts.
-__main_calcday(ref var__main_cbr, ref var__main_cbhtnm, ref var__main_cbd, new System.DateTime((System.Int64)(var__main_y1 == "" ? 0 : System.Double.Parse(var__main_y1, Dbasic.b4p.cul))).Year.ToString(Dbasic.b4p.cul), new System.DateTime((System.Int64)(var__main_y1 == "" ? 0 : System.Double.Parse(var__main_y1, Dbasic.b4p.cul))).Month.ToString(Dbasic.b4p.cul), new System.DateTime((System.Int64)(var__main_y1 == "" ? 0 : System.Double.Parse(var__main_y1, Dbasic.b4p.cul))).Day.ToString(Dbasic.b4p.cul), new System.DateTime((System.Int64)(var__main_y1 == "" ? 0 : System.Double.Parse(var__main_y1, Dbasic.b4p.cul))).Hour.ToString(Dbasic.b4p.cul), new System.DateTime((System.Int64)(var__main_y1 == "" ? 0 : System.Double.Parse(var__main_y1, Dbasic.b4p.cul))).Minute.ToString(Dbasic.b4p.cul), var__main_pbior, var__main_tm);
-__main_calconebior(ref var__main_ui, var__main_bperiod, var__main_cbr, var__main_cbhtnm, var__main_cbd);
+__main_calcday(ref var__main_counter, ref var__main_addday, ref var__main_delday, new System.DateTime((System.Int64)(var__main_tapticks == "" ? 0 : System.Double.Parse(var__main_tapticks, Dbasic.b4p.cul))).Year.ToString(Dbasic.b4p.cul), new System.DateTime((System.Int64)(var__main_tapticks == "" ? 0 : System.Double.Parse(var__main_tapticks, Dbasic.b4p.cul))).Month.ToString(Dbasic.b4p.cul), new System.DateTime((System.Int64)(var__main_tapticks == "" ? 0 : System.Double.Parse(var__main_tapticks, Dbasic.b4p.cul))).Day.ToString(Dbasic.b4p.cul), new System.DateTime((System.Int64)(var__main_tapticks == "" ? 0 : System.Double.Parse(var__main_tapticks, Dbasic.b4p.cul))).Hour.ToString(Dbasic.b4p.cul), new System.DateTime((System.Int64)(var__main_tapticks == "" ? 0 : System.Double.Parse(var__main_tapticks, Dbasic.b4p.cul))).Minute.ToString(Dbasic.b4p.cul), var__main_tickb, var__main_tickdel);
+__main_calconebior(ref var__main_level, var__main_bperiod, var__main_counter, var__main_addday, var__main_delday);
 __main_frythms.drawString(__main_frythms.foreGraphics, var__main_strbior, (System.Double)9, (System.Int32)1, (System.Int32)42, (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)55, System.Drawing.Color.FromArgb((System.Int32)((var__main_strcolor == "") ? 0 : System.Double.Parse(var__main_strcolor, Dbasic.b4p.cul))));
-// Rounds var__main_ui to one decimal, divides by 100 and formats it as a percentage with one
+// Rounds var__main_level to one decimal, divides by 100 and formats it as a percentage with one
 // decimal. For example, 73.26 becomes 73.3, then 0.733, then "73.3 %". The exact spacing and
 // symbol depend on the culture in cul.
-var__main_bp = (System.Double.Parse(((var__main_ui == "") ? 0 : System.Double.Parse(var__main_ui, Dbasic.b4p.cul)).ToString("F1".ToLower(Dbasic.b4p.cul), Dbasic.b4p.cul), Dbasic.b4p.cul) / 100).ToString("P1".ToLower(Dbasic.b4p.cul), Dbasic.b4p.cul);
-__main_frythms.drawString(__main_frythms.foreGraphics, var__main_bp, (System.Double)9, (System.Int32)((var__main_by == "") ? 0 : System.Double.Parse(var__main_by, Dbasic.b4p.cul)), (System.Int32)42, (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)55, System.Drawing.Color.FromArgb((System.Int32)((var__main_strcolor == "") ? 0 : System.Double.Parse(var__main_strcolor, Dbasic.b4p.cul))));
+var__main_percent = (System.Double.Parse(((var__main_level == "") ? 0 : System.Double.Parse(var__main_level, Dbasic.b4p.cul)).ToString("F1".ToLower(Dbasic.b4p.cul), Dbasic.b4p.cul), Dbasic.b4p.cul) / 100).ToString("P1".ToLower(Dbasic.b4p.cul), Dbasic.b4p.cul);
+__main_frythms.drawString(__main_frythms.foreGraphics, var__main_percent, (System.Double)9, (System.Int32)((var__main_rightx == "") ? 0 : System.Double.Parse(var__main_rightx, Dbasic.b4p.cul)), (System.Int32)42, (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)55, System.Drawing.Color.FromArgb((System.Int32)((var__main_strcolor == "") ? 0 : System.Double.Parse(var__main_strcolor, Dbasic.b4p.cul))));
 __main_flib.SetFontStyle((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "Frythms"), System.Boolean.Parse("false".ToLower(Dbasic.b4p.cul)), System.Boolean.Parse("false".ToLower(Dbasic.b4p.cul)), System.Boolean.Parse("false".ToLower(Dbasic.b4p.cul)), System.Boolean.Parse("false".ToLower(Dbasic.b4p.cul)));
 return "";
 } catch (System.Exception ex1) {

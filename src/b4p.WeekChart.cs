@@ -9,14 +9,14 @@ namespace Dbasic
    public partial class b4p
    {
        private string __main_calcweekbior(string var__main_bperiod, string var__main_tickdel, string var__main_tickb, string var__main_sigwidth, string var__main_maxsigheight, string var__main_topoffset, string var__main_sigstart) {
-       string var__main_ind = "";
+       string var__main_level = "";
        string var__main_width = "";
        string var__main_dow = "";
-       string var__main_dom = "";
-       string var__main_doy = "";
-       string var__main_moy = "";
+       string var__main_delday = "";
+       string var__main_counter = "";
+       string var__main_addday = "";
        string var__main_date = "";
-       string var__main_period = "";
+       string var__main_enddate = "";
        string var__main_x = "";
        string var__main_date2 = "";
        string var__main_datestr = "";
@@ -29,12 +29,12 @@ namespace Dbasic
        string var__main_weekstep = "";
        string var__main_i = "";
        try {
-       var__main_ind = "0";
+       var__main_level = "0";
        var__main_width = (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / 1).ToString(cul);
        // DayOfWeek.ToString gives the enum name, such as "Sunday", whatever the culture. The
        // matching below relies on those English names.
        var__main_dow = (new System.DateTime((long)((Double)__main_calendar1.Value.Ticks))).DayOfWeek.ToString(cul);
-       this.__main_calcday(ref var__main_doy, ref var__main_moy, ref var__main_dom, var__main_yearg, var__main_monthg, var__main_dayg, "0", "0", var__main_tickb, var__main_tickdel);
+       this.__main_calcday(ref var__main_counter, ref var__main_addday, ref var__main_delday, var__main_yearg, var__main_monthg, var__main_dayg, "0", "0", var__main_tickb, var__main_tickdel);
        // If the name matches none of the seven, the loop breaks with var__main_weekday still
        // empty, which later reads as 0.
        for (bool __key_selected = false; !(__key_selected);) {
@@ -84,14 +84,14 @@ namespace Dbasic
        // reads var__main_i.
        for (double __double_start = ((((var__main_i == "")) ? (0) : (Convert.ToDouble(var__main_i, cul)))), __double_end = ((239)), __double_step = (double)(((((var__main_i == "")) ? (0) : (Convert.ToDouble(var__main_i, cul))) + 1)); (((((__double_start <= __double_end)) ? (0) : (1)) == 1) ? false : true); __double_start += __double_step) {
         var__main_date = Convert.ToString((((((var__main_i == "")) ? (0) : (Convert.ToDouble(var__main_i, cul))) * (((var__main_weekstep == "")) ? (0) : (Convert.ToDouble(var__main_weekstep, cul)))) + (((var__main_x == "")) ? (0) : (Convert.ToDouble(var__main_x, cul)))), cul);
-        this.__main_calcday(ref var__main_doy, ref var__main_moy, ref var__main_dom, new System.DateTime((long)(((var__main_date == "")) ? (0) : (Convert.ToDouble(var__main_date, cul)))).Year.ToString(cul), new System.DateTime((long)(((var__main_date == "")) ? (0) : (Convert.ToDouble(var__main_date, cul)))).Month.ToString(cul), new System.DateTime((long)(((var__main_date == "")) ? (0) : (Convert.ToDouble(var__main_date, cul)))).Day.ToString(cul), new System.DateTime((long)(((var__main_date == "")) ? (0) : (Convert.ToDouble(var__main_date, cul)))).Hour.ToString(cul), new System.DateTime((long)(((var__main_date == "")) ? (0) : (Convert.ToDouble(var__main_date, cul)))).Minute.ToString(cul), var__main_tickb, var__main_tickdel);
-        this.__main_calconebior(ref var__main_ind, var__main_bperiod, var__main_doy, var__main_moy, var__main_dom);
+        this.__main_calcday(ref var__main_counter, ref var__main_addday, ref var__main_delday, new System.DateTime((long)(((var__main_date == "")) ? (0) : (Convert.ToDouble(var__main_date, cul)))).Year.ToString(cul), new System.DateTime((long)(((var__main_date == "")) ? (0) : (Convert.ToDouble(var__main_date, cul)))).Month.ToString(cul), new System.DateTime((long)(((var__main_date == "")) ? (0) : (Convert.ToDouble(var__main_date, cul)))).Day.ToString(cul), new System.DateTime((long)(((var__main_date == "")) ? (0) : (Convert.ToDouble(var__main_date, cul)))).Hour.ToString(cul), new System.DateTime((long)(((var__main_date == "")) ? (0) : (Convert.ToDouble(var__main_date, cul)))).Minute.ToString(cul), var__main_tickb, var__main_tickdel);
+        this.__main_calconebior(ref var__main_level, var__main_bperiod, var__main_counter, var__main_addday, var__main_delday);
         // Spreads the 240 samples over sigwidth - 1 pixels. With sigwidth 240, sample 120 lands at
         // floor(120/240 × 239) = 119, and the last sample at 238.
         var__main_arx[System.Convert.ToInt32((((var__main_i == "")) ? (0) : (Convert.ToDouble(var__main_i, cul))))] = System.Math.Floor((double)((((var__main_i == "")) ? (0) : (Convert.ToDouble(var__main_i, cul))) / (240) * ((((var__main_sigwidth == "")) ? (0) : (Convert.ToDouble(var__main_sigwidth, cul))) - 1)));
         // Scales the level to pixels as a percentage of maxsigheight. A level of 50 with
         // maxsigheight 40 gives 20.
-        var__main_sig = Convert.ToString(System.Math.Floor((double)((((var__main_ind == "")) ? (0) : (Convert.ToDouble(var__main_ind, cul))) * (((var__main_maxsigheight == "")) ? (0) : (Convert.ToDouble(var__main_maxsigheight, cul))) / (100))), cul);
+        var__main_sig = Convert.ToString(System.Math.Floor((double)((((var__main_level == "")) ? (0) : (Convert.ToDouble(var__main_level, cul))) * (((var__main_maxsigheight == "")) ? (0) : (Convert.ToDouble(var__main_maxsigheight, cul))) / (100))), cul);
         // Screen y grows downward, so the level is subtracted: a higher level draws higher. With
         // maxsigheight 40, topoffset 10 and sig 20, y = 30.
         var__main_ary[System.Convert.ToInt32((((var__main_i == "")) ? (0) : (Convert.ToDouble(var__main_i, cul))))] = (((((var__main_sig == "")) ? (0) : (Convert.ToDouble(var__main_sig, cul))) * (-1)) + (((var__main_maxsigheight == "")) ? (0) : (Convert.ToDouble(var__main_maxsigheight, cul))) + (((var__main_topoffset == "")) ? (0) : (Convert.ToDouble(var__main_topoffset, cul))));
@@ -132,8 +132,8 @@ namespace Dbasic
        // Saturday.
        var__main_date = new System.DateTime((long)(((var__main_x == "")) ? (0) : (Convert.ToDouble(var__main_x, cul)))).ToString(dateFormat, cul);
        var__main_date2 = Convert.ToString(((((var__main_x == "")) ? (0) : (Convert.ToDouble(var__main_x, cul))) + (5.184E+12)), cul);
-       var__main_period = (new System.DateTime((long)(((var__main_date2 == "")) ? (0) : (Convert.ToDouble(var__main_date2, cul)))).ToString(dateFormat, cul));
-       var__main_datestr = ((((var__main_date) + (("-")))) + (var__main_period));
+       var__main_enddate = (new System.DateTime((long)(((var__main_date2 == "")) ? (0) : (Convert.ToDouble(var__main_date2, cul)))).ToString(dateFormat, cul));
+       var__main_datestr = ((((var__main_date) + (("-")))) + (var__main_enddate));
        // Places the caption about 25 px left of screen centre.
        var__main_xpos = (((((var__main_width == "")) ? (0) : (Convert.ToDouble(var__main_width, cul))) / (2)) - (25)).ToString(cul);
        // -1 is 0xFFFFFFFF, opaque white text.

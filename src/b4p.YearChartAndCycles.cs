@@ -18,7 +18,7 @@ public partial class b4p
 	{
 		try
 		{
-		string var__main_i="";
+		string var__main_level="";
 		string var__main_w="";
 		string var__main_counter="";
 		string var__main_addday="";
@@ -32,14 +32,14 @@ public partial class b4p
 		string var__main_col="";
 		string var__main_tempstr="";
 		string var__main_x="";
-		string var__main_y="";
-		string var__main_delta_x="";
+		string var__main_tickx="";
+		string var__main_days="";
 		string var__main_j="";
 		string var__main_tempstr1="";
 		string var__main_tempstr2="";
 		string var__main_temp1="";
 		string var__main_temp2="";
-		var__main_i=("0");
+		var__main_level=("0");
 		// Chart width is the full primary screen width in pixels.
 		var__main_w=((double.Parse(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width.ToString(cul), cul)/(double)1).ToString(cul));
 		// The first calcday call only primes counter, addday and delday; the loop overwrites all
@@ -67,13 +67,13 @@ public partial class b4p
 				// Passes the sample's own hour and minute so the fractional part of a day reaches
 				// the daily rhythms.
 				__main_calcday(ref var__main_counter,ref var__main_addday,ref var__main_delday,var__main_tempstr1,var__main_tempstr2,new DateTime((long)((var__main_newday=="") ? 0 : double.Parse(var__main_newday, cul))).Day.ToString(cul),new DateTime((long)((var__main_newday=="") ? 0 : double.Parse(var__main_newday, cul))).Hour.ToString(cul),new DateTime((long)((var__main_newday=="") ? 0 : double.Parse(var__main_newday, cul))).Minute.ToString(cul),var__main_tickb,var__main_tickdel);
-				__main_calconebior(ref var__main_i,var__main_bperiod,var__main_counter,var__main_addday,var__main_delday);
+				__main_calconebior(ref var__main_level,var__main_bperiod,var__main_counter,var__main_addday,var__main_delday);
 				// Spreads the samples over 0 to sigwidth-1, e.g. sigwidth 241 puts sample 120 at x
 				// 120.
 				var__main_arx[(int)((var__main_m=="") ? 0 : double.Parse(var__main_m, cul))]=(Math.Floor((((var__main_m=="") ? 0 : double.Parse(var__main_m, cul))/((double)240))*(((var__main_sigwidth=="") ? 0 : double.Parse(var__main_sigwidth, cul))-1)));
-				// i is a percentage from -100 to 100, scaled to pixels: i 50 with maxsigheight 80
+				// level is a percentage from -100 to 100, scaled to pixels: level 50 with maxsigheight 80
 				// gives 40.
-				var__main_tempheight=(Math.Floor(((((var__main_i=="") ? 0 : double.Parse(var__main_i, cul))*((var__main_maxsigheight=="") ? 0 : double.Parse(var__main_maxsigheight, cul)))/((double)100))).ToString(cul));
+				var__main_tempheight=(Math.Floor(((((var__main_level=="") ? 0 : double.Parse(var__main_level, cul))*((var__main_maxsigheight=="") ? 0 : double.Parse(var__main_maxsigheight, cul)))/((double)100))).ToString(cul));
 				// Screen y grows downward, so the height is negated: 100% lands at topoffset and
 				// -100% at topoffset + 2*maxsigheight.
 				var__main_ary[(int)((var__main_m=="") ? 0 : double.Parse(var__main_m, cul))]=((((var__main_tempheight=="") ? 0 : double.Parse(var__main_tempheight, cul))*((double)(-1))+((var__main_maxsigheight=="") ? 0 : double.Parse(var__main_maxsigheight, cul))+((var__main_topoffset=="") ? 0 : double.Parse(var__main_topoffset, cul))));
@@ -150,8 +150,8 @@ public partial class b4p
 				// Each month label gets a fixed slot of w/12, and the label sits near the slot's
 				// middle (x/2 - 2).
 				var__main_x=((((var__main_w=="") ? 0 : double.Parse(var__main_w, cul))/((double)12)).ToString(cul));
-				var__main_y=("0");
-				var__main_delta_x=("0");
+				var__main_tickx=("0");
+				var__main_days=("0");
 				var__main_j=((((var__main_x=="") ? 0 : double.Parse(var__main_x, cul))/((double)2)-((double)2)).ToString(cul));
 				var__main_m=("0");
 				for (;((var__main_m=="") ? 0 : double.Parse(var__main_m, cul))<=((double)11);) {
@@ -170,15 +170,15 @@ public partial class b4p
 							var__main_temp1=("28");
 						}						
 					}
-					// delta_x accumulates days up to the end of month m+1.
-					var__main_delta_x=((((var__main_delta_x=="") ? 0 : double.Parse(var__main_delta_x, cul))+((var__main_temp1=="") ? 0 : double.Parse(var__main_temp1, cul))).ToString(cul));
+					// days accumulates the days up to the end of month m+1.
+					var__main_days=((((var__main_days=="") ? 0 : double.Parse(var__main_days, cul))+((var__main_temp1=="") ? 0 : double.Parse(var__main_temp1, cul))).ToString(cul));
 					// The tick goes at the month's end in proportion to the year, e.g. 31/365 of a
 					// 240 px width is x 20.
-					var__main_y=((((var__main_delta_x=="") ? 0 : double.Parse(var__main_delta_x, cul))/((var__main_daysinyear=="") ? 0 : double.Parse(var__main_daysinyear, cul))*((var__main_w=="") ? 0 : double.Parse(var__main_w, cul))).ToString(cul));
+					var__main_tickx=((((var__main_days=="") ? 0 : double.Parse(var__main_days, cul))/((var__main_daysinyear=="") ? 0 : double.Parse(var__main_daysinyear, cul))*((var__main_w=="") ? 0 : double.Parse(var__main_w, cul))).ToString(cul));
 					// Ticks are 10 px tall, centred on the baseline.
-					__main_frythms.line(__main_frythms.foreGraphics,(int)((var__main_y=="") ? 0 : double.Parse(var__main_y, cul))
+					__main_frythms.line(__main_frythms.foreGraphics,(int)((var__main_tickx=="") ? 0 : double.Parse(var__main_tickx, cul))
 								,(int)((((var__main_sigstart=="") ? 0 : double.Parse(var__main_sigstart, cul))-((double)5)))
-								,(int)((var__main_y=="") ? 0 : double.Parse(var__main_y, cul))
+								,(int)((var__main_tickx=="") ? 0 : double.Parse(var__main_tickx, cul))
 								,(int)((((var__main_sigstart=="") ? 0 : double.Parse(var__main_sigstart, cul))+((double)5)))
 								,Color.FromArgb((-16777216)),(false),(false));
 					var__main_tempstr2=((((var__main_j=="") ? 0 : double.Parse(var__main_j, cul))+((var__main_m=="") ? 0 : double.Parse(var__main_m, cul))*((var__main_x=="") ? 0 : double.Parse(var__main_x, cul))).ToString(cul));

@@ -56,13 +56,13 @@ namespace Dbasic {
 			Cursor.Current = Cursors.Default;
 			// Once quitting, no more dialogs are shown.
 			if (quitFlag) return true;
-			ArrayList eableList = new ArrayList();
+			ArrayList enabledList = new ArrayList();
 			object c;
 			foreach (DictionaryEntry de in htControls) {
 				c = de.Value;
 				if (c is System.Windows.Forms.Timer && ((System.Windows.Forms.Timer)c).Enabled) {
 					((System.Windows.Forms.Timer)c).Enabled = false;
-					eableList.Add(c);
+					enabledList.Add(c);
 				}
 			}
 			if (MessageBox.Show("An error occurred on sub " + subName + ".\r\n\r\n" + ex.Message +
@@ -74,7 +74,7 @@ namespace Dbasic {
 				if (mainForm != null) mainForm.Close();
 				return true;
 			}
-			foreach (System.Windows.Forms.Timer t in eableList) t.Enabled = true;
+			foreach (System.Windows.Forms.Timer t in enabledList) t.Enabled = true;
 			return false;
 		}
 		public Exception lastError;
@@ -335,20 +335,20 @@ namespace Dbasic {
 		private string __main_currentbiors() {
 			try {
 				var__main_dwmy = "0";
-				string _age;
-				_age = __main_mydateadd("0", var__main_byear, var__main_bmonth, var__main_bday);
-				string _ahour;
+				string _tickb;
+				_tickb = __main_mydateadd("0", var__main_byear, var__main_bmonth, var__main_bday);
+				string _tickdel;
 				// Hours of birth time as ticks from tick 0: for example, "5" becomes 180000000000.
-				_ahour = (new DateTime(0)).AddHours((var__main_timeb==""?0:double.Parse(var__main_timeb, cul))).AddMinutes(0).AddSeconds(0).Ticks.ToString(cul);
-				string _yearday = "";
-				string _weekday = "";
-				string _leaptype = "";
-				__main_calcday(ref _yearday, ref _weekday, ref _leaptype, new DateTime(DateTime.Now.Ticks).Year.ToString(cul), new DateTime(DateTime.Now.Ticks).Month.ToString(cul), new DateTime(DateTime.Now.Ticks).Day.ToString(cul), new DateTime(DateTime.Now.Ticks).Hour.ToString(cul), new DateTime(DateTime.Now.Ticks).Minute.ToString(cul), _age, _ahour);
+				_tickdel = (new DateTime(0)).AddHours((var__main_timeb==""?0:double.Parse(var__main_timeb, cul))).AddMinutes(0).AddSeconds(0).Ticks.ToString(cul);
+				string _counter = "";
+				string _addday = "";
+				string _delday = "";
+				__main_calcday(ref _counter, ref _addday, ref _delday, new DateTime(DateTime.Now.Ticks).Year.ToString(cul), new DateTime(DateTime.Now.Ticks).Month.ToString(cul), new DateTime(DateTime.Now.Ticks).Day.ToString(cul), new DateTime(DateTime.Now.Ticks).Hour.ToString(cul), new DateTime(DateTime.Now.Ticks).Minute.ToString(cul), _tickb, _tickdel);
 				string _gphys = "";
 				string _gemot = "";
 				string _ginte = "";
 				string _gintu = "";
-				__main_calcbior(ref _gphys, ref _gemot, ref _ginte, ref _gintu, _yearday, _weekday, _leaptype);
+				__main_calcbior(ref _gphys, ref _gemot, ref _ginte, ref _gintu, _counter, _addday, _delday);
 				// "" also counts as "true" here, because LCompareEqual matches an empty left side
 				// to "0" only, so only "true" selects E-Biorhythms.
 				if (LCompareEqual(var__main_extbol, "true")) {
@@ -393,39 +393,39 @@ namespace Dbasic {
 					// close it if an error interrupts the reads. Add throws if the key is still
 					// present from an earlier failed run, which ShowError then reports.
 					htStreams.Add("_main_filin", new CStreamReader(Path.Combine(b4pdir, "prfl.tpv"), System.Text.Encoding.UTF8));
-					string _inpm;
-					string _s;
-					string _inpad;
-					string _pb;
-					string _g;
-					string _imd;
+					string _nameline;
+					string _bticks;
+					string _hourline;
+					string _diffline;
+					string _sexline;
+					string _diff;
 					string _imr;
 					string _sex;
-					string _idf;
-					string _t;
+					string _resline;
+					string _pobline;
 					string _ust;
-					string _extbolt;
+					string _extline;
 					// Lines are read in a fixed order: name, two time lines, hour offset, sex,
 					// residence, birthplace, extended flag. A missing line becomes "@eof@" rather
 					// than null.
-					_inpm = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
-					var__main_name = ((_inpm == null)? "@eof@" : _inpm);
-					_s = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
-					var__main_timeb = ((_s == null)? "@eof@" : _s);
-					_inpad = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
-					var__main_timeb = ((_inpad == null)? "@eof@" : _inpad);
-					_pb = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
-					_ust = _pb;
-					_imd = ((_pb == null)? "@eof@" : _ust);
-					_g = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
-					_imr = _g;
-					_sex = ((_g == null)? "@eof@" : _imr);
-					_idf = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
-					var__main_res = ((_idf == null)? "@eof@" : _idf);
-					_t = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
-					var__main_pob = ((_t == null)? "@eof@" : _t);
-					_extbolt = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
-					var__main_extbol = ((_extbolt == null)? "@eof@" : _extbolt);
+					_nameline = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
+					var__main_name = ((_nameline == null)? "@eof@" : _nameline);
+					_bticks = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
+					var__main_timeb = ((_bticks == null)? "@eof@" : _bticks);
+					_hourline = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
+					var__main_timeb = ((_hourline == null)? "@eof@" : _hourline);
+					_diffline = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
+					_ust = _diffline;
+					_diff = ((_diffline == null)? "@eof@" : _ust);
+					_sexline = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
+					_imr = _sexline;
+					_sex = ((_sexline == null)? "@eof@" : _imr);
+					_resline = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
+					var__main_res = ((_resline == null)? "@eof@" : _resline);
+					_pobline = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
+					var__main_pob = ((_pobline == null)? "@eof@" : _pobline);
+					_extline = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
+					var__main_extbol = ((_extline == null)? "@eof@" : _extline);
 					// Closed before the values are used, so the file is not left locked while the
 					// screens are drawn.
 					if (htStreams.Contains("_main_filin")) {
@@ -433,26 +433,26 @@ namespace Dbasic {
 						htStreams.Remove("_main_filin");
 						GC.Collect();
 					}
-					// The saved birth date (_s, in ticks) for the heading text; the birth year, month
+					// The saved birth date (_bticks, in ticks) for the heading text; the birth year, month
 					// and day are taken from the tick sum in the next lines.
-					var__main_dob = (new DateTime((long)double.Parse(_s, cul))).ToString(dateFormat, cul);
+					var__main_dob = (new DateTime((long)double.Parse(_bticks, cul))).ToString(dateFormat, cul);
 					var__main_name = ("Name: ") + var__main_name;
 					var__main_res = ("Res: ") + var__main_res;
 					var__main_pob = ("PoB: ") + var__main_pob;
 					var__main_dob = ("DoB: ") + var__main_dob;
 					// Ticks run in 100-nanosecond steps, so 36 * 1000000000 ticks is one hour;
-					// _imd and var__main_timeb are both counted in hours from the saved birth date.
-					// For example, _imd = 48 adds 1728000000000 ticks, which is two days.
-					var__main_byear = (new DateTime((long)((double.Parse(_s, cul) + (_imd==""?0:double.Parse(_imd, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000)))).Year.ToString(cul);
-					var__main_bmonth = (new DateTime((long)((double.Parse(_s, cul) + (_imd==""?0:double.Parse(_imd, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000)))).Month.ToString(cul);
-					var__main_bday = (new DateTime((long)((double.Parse(_s, cul) + (_imd==""?0:double.Parse(_imd, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000)))).Day.ToString(cul);
+					// _diff and var__main_timeb are both counted in hours from the saved birth date.
+					// For example, _diff = 48 adds 1728000000000 ticks, which is two days.
+					var__main_byear = (new DateTime((long)((double.Parse(_bticks, cul) + (_diff==""?0:double.Parse(_diff, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000)))).Year.ToString(cul);
+					var__main_bmonth = (new DateTime((long)((double.Parse(_bticks, cul) + (_diff==""?0:double.Parse(_diff, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000)))).Month.ToString(cul);
+					var__main_bday = (new DateTime((long)((double.Parse(_bticks, cul) + (_diff==""?0:double.Parse(_diff, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000)))).Day.ToString(cul);
 					string _sdt;
 					_sdt = __main_mydateadd("0", var__main_byear, var__main_bmonth, var__main_bday);
 					string _dt;
 					// Start of the birth day is _sdt, the value __main_mydateadd gives for the
 					// year, month and day just split out; subtracting it leaves only the time of
 					// day, in ticks.
-					_dt = (double.Parse(_s, cul) + (_imd==""?0:double.Parse(_imd, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000 - (_sdt==""?0:double.Parse(_sdt, cul))).ToString(cul);
+					_dt = (double.Parse(_bticks, cul) + (_diff==""?0:double.Parse(_diff, cul)) * 36 * 1000000000 + (var__main_timeb==""?0:double.Parse(var__main_timeb, cul)) * 36 * 1000000000 - (_sdt==""?0:double.Parse(_sdt, cul))).ToString(cul);
 					// Turns the tick difference back into hours: 36000000000 ticks per hour, so
 					// 54000000000 ticks gives "1.5". Empty strings parse as 0 here, but a line of
 					// "@eof@" from a short file makes double.Parse throw, and ShowError catches
