@@ -368,8 +368,6 @@ namespace Dbasic {
 				_x = ((_size==""?0:double.Parse(_size, cul)) / 2 - 3).ToString(cul);
 				string _y;
 				_y = "27";
-				string _backcolor;
-				_backcolor = "-1";
 				string _st;
 				_st = (DateTime.Now.ToString(dateFormat, cul)) + " " + (DateTime.Now.ToString(timeFormat, cul));
 				// Bold is turned on only for the date and time line and off again right after, so
@@ -399,11 +397,9 @@ namespace Dbasic {
 					string _diffline;
 					string _sexline;
 					string _diff;
-					string _imr;
 					string _sex;
 					string _resline;
 					string _pobline;
-					string _ust;
 					string _extline;
 					// Lines are read in a fixed order: name, two time lines, hour offset, sex,
 					// residence, birthplace, extended flag. A missing line becomes "@eof@" rather
@@ -415,11 +411,9 @@ namespace Dbasic {
 					_hourline = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
 					var__main_timeb = ((_hourline == null)? "@eof@" : _hourline);
 					_diffline = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
-					_ust = _diffline;
-					_diff = ((_diffline == null)? "@eof@" : _ust);
+					_diff = ((_diffline == null)? "@eof@" : _diffline);
 					_sexline = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
-					_imr = _sexline;
-					_sex = ((_sexline == null)? "@eof@" : _imr);
+					_sex = ((_sexline == null)? "@eof@" : _sexline);
 					_resline = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
 					var__main_res = ((_resline == null)? "@eof@" : _resline);
 					_pobline = ((System.IO.StreamReader)htStreams["_main_filin"]).ReadLine();
