@@ -60,7 +60,7 @@ namespace Dbasic {
                   var__main_i1 = ("0").ToString(cul); 
                   // Rows 0 to 27 inclusive form the blue band. C2 and i1 step together.
                   for (double C2 = Double.Parse(var__main_i1, cul), limit3 = 27; C2 <= limit3; C2 += 1) {
-                    __main_mainmenu.line(__main_mainmenu.foreGraphics,0,Int32.Parse(var__main_i1, cul),Int32.Parse(var__main_width, cul),Int32.Parse(var__main_i1, cul),Color.FromArgb((int)(Color.FromArgb(10, 32, 96).ToArgb())),false,false);
+                    __main_mainmenu.line(__main_mainmenu.foreGraphics,0,Int32.Parse(var__main_i1, cul),Int32.Parse(var__main_width, cul),Int32.Parse(var__main_i1, cul),Color.FromArgb(10, 32, 96),false,false);
                     var__main_i1 = (double.Parse(var__main_i1, cul) + 1).ToString(cul);
                   }
                   // -1 as ARGB is opaque white.
@@ -170,7 +170,7 @@ namespace Dbasic {
                   //draw blue rectangle
                   var__main_i1 = ("0").ToString(cul);
                   for (double C2 = Double.Parse(var__main_i1, cul), limit3 = 27; C2 <= limit3; C2 += 1) {
-                    __main_fselbior.line(__main_fselbior.foreGraphics,0,Int32.Parse(var__main_i1, cul),Int32.Parse(var__main_width, cul),Int32.Parse(var__main_i1, cul),Color.FromArgb((int)(Color.FromArgb(10, 32, 96).ToArgb())),false,false);
+                    __main_fselbior.line(__main_fselbior.foreGraphics,0,Int32.Parse(var__main_i1, cul),Int32.Parse(var__main_width, cul),Int32.Parse(var__main_i1, cul),Color.FromArgb(10, 32, 96),false,false);
                     var__main_i1 = (double.Parse(var__main_i1, cul) + 1).ToString(cul);
                   }
                   var__main_textcolor = ("-1").ToString(cul);
@@ -252,7 +252,7 @@ namespace Dbasic {
                   // The baseline is at half-height plus the top offset, the same offset_y that
                   // drawbar uses. It is drawn after the bars so it stays visible over them.
                   var__main_halfheight = ((Double.Parse(var__main_halfheight, cul)) + (var__main_topoffset == "" ? 0d : Double.Parse(var__main_topoffset, cul))).ToString(cul);
-                  __main_frythms.line(__main_frythms.foreGraphics,0,(int)Double.Parse(var__main_halfheight, cul),Int32.Parse(var__main_width, cul),(int)Double.Parse(var__main_halfheight, cul),Color.FromArgb((int)(Color.FromArgb(0,0,0).ToArgb())),false,false);
+                  __main_frythms.line(__main_frythms.foreGraphics,0,(int)Double.Parse(var__main_halfheight, cul),Int32.Parse(var__main_width, cul),(int)Double.Parse(var__main_halfheight, cul),Color.FromArgb(0,0,0),false,false);
                 return "";
             }
             catch (Exception exc1)
@@ -598,16 +598,14 @@ namespace Dbasic {
 
         
         /// <summary>
-        /// Stores the picked date as day, month and year strings. Converting the ticks through
-        /// double can lose precision below about a microsecond, but the date parts are not
-        /// affected.
+        /// Stores the picked date as day, month and year strings.
         /// </summary>
         private string __main_calendar1_valuechanged() {
             try {
                 
-                  var__main_dayg = (new System.DateTime((long)((double)(__main_calendar1.Value.Ticks)))).Day.ToString(cul);
-                  var__main_monthg = (new System.DateTime((long)((double)(__main_calendar1.Value.Ticks)))).Month.ToString(cul);
-                  var__main_yearg = (new System.DateTime((long)((double)(__main_calendar1.Value.Ticks)))).Year.ToString(cul);
+                  var__main_dayg = __main_calendar1.Value.Day.ToString(cul);
+                  var__main_monthg = __main_calendar1.Value.Month.ToString(cul);
+                  var__main_yearg = __main_calendar1.Value.Year.ToString(cul);
                 return "";
             }
             catch (Exception exc1)

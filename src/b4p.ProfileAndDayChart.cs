@@ -391,12 +391,12 @@ namespace Dbasic
 			}
 			__main_drawarrays(var__main_bperiod);
 			// Both side borders are drawn 2 pixels wide, spanning sigstart ± maxsigheight.
-			__main_frythms.line(__main_frythms.foreGraphics, (int)((var__main_scrwidth==""?0:double.Parse(var__main_scrwidth, cul))-1), (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))+(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), (int)((var__main_scrwidth==""?0:double.Parse(var__main_scrwidth, cul))-1), (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))-(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), Color.FromArgb((int)Color.FromArgb(128, 180, 255).ToArgb()), false, false);
-			__main_frythms.line(__main_frythms.foreGraphics, (int)((var__main_scrwidth==""?0:double.Parse(var__main_scrwidth, cul))-2), (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))+(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), (int)((var__main_scrwidth==""?0:double.Parse(var__main_scrwidth, cul))-2), (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))-(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), Color.FromArgb((int)Color.FromArgb(128, 180, 255).ToArgb()), false, false);
-			__main_frythms.line(__main_frythms.foreGraphics, 0, (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))+(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), 0, (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))-(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), Color.FromArgb((int)Color.FromArgb(128, 180, 255).ToArgb()), false, false);
-			__main_frythms.line(__main_frythms.foreGraphics, 1, (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))+(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), 1, (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))-(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), Color.FromArgb((int)Color.FromArgb(128, 180, 255).ToArgb()), false, false);
-			__main_frythms.line(__main_frythms.foreGraphics, 0, (int)(var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul)), (int)((var__main_sigwidth==""?0:double.Parse(var__main_sigwidth, cul))-1), (int)(var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul)), Color.FromArgb((int)Color.FromArgb(0, 0, 0).ToArgb()), false, false);
-			var__main_h = "Date: " + (new DateTime((long)(double)__main_calendar1.Value.Ticks)).ToString(dateFormat, cul);
+			__main_frythms.line(__main_frythms.foreGraphics, (int)((var__main_scrwidth==""?0:double.Parse(var__main_scrwidth, cul))-1), (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))+(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), (int)((var__main_scrwidth==""?0:double.Parse(var__main_scrwidth, cul))-1), (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))-(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), Color.FromArgb(128, 180, 255), false, false);
+			__main_frythms.line(__main_frythms.foreGraphics, (int)((var__main_scrwidth==""?0:double.Parse(var__main_scrwidth, cul))-2), (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))+(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), (int)((var__main_scrwidth==""?0:double.Parse(var__main_scrwidth, cul))-2), (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))-(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), Color.FromArgb(128, 180, 255), false, false);
+			__main_frythms.line(__main_frythms.foreGraphics, 0, (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))+(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), 0, (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))-(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), Color.FromArgb(128, 180, 255), false, false);
+			__main_frythms.line(__main_frythms.foreGraphics, 1, (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))+(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), 1, (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))-(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), Color.FromArgb(128, 180, 255), false, false);
+			__main_frythms.line(__main_frythms.foreGraphics, 0, (int)(var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul)), (int)((var__main_sigwidth==""?0:double.Parse(var__main_sigwidth, cul))-1), (int)(var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul)), Color.FromArgb(0, 0, 0), false, false);
+			var__main_h = "Date: " + __main_calendar1.Value.ToString(dateFormat, cul);
 			var__main_cnt = (-1).ToString(cul);
 			// The heading starts 3 pixels left of the screen centre.
 			var__main_safth = ((var__main_scrwidth==""?0:double.Parse(var__main_scrwidth, cul))/2-3).ToString(cul);
@@ -413,7 +413,7 @@ namespace Dbasic
 			double _loopvar_5 = (var__main_j==""?0:double.Parse(var__main_j, cul));
 			while (_loopvar_5 <= _loopend_5) {
 				var__main_cnt = ((var__main_j==""?0:double.Parse(var__main_j, cul)) * (var__main_h==""?0:double.Parse(var__main_h, cul))).ToString(cul);
-				__main_frythms.line(__main_frythms.foreGraphics, (int)(var__main_cnt==""?0:double.Parse(var__main_cnt, cul)), (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))-5), (int)(var__main_cnt==""?0:double.Parse(var__main_cnt, cul)), (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))+5), Color.FromArgb((int)Color.FromArgb(0, 0, 0).ToArgb()), false, false);
+				__main_frythms.line(__main_frythms.foreGraphics, (int)(var__main_cnt==""?0:double.Parse(var__main_cnt, cul)), (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))-5), (int)(var__main_cnt==""?0:double.Parse(var__main_cnt, cul)), (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))+5), Color.FromArgb(0, 0, 0), false, false);
 				// Label x is nudged so the text stays on screen. The first label sits right of its
 				// tick and the last ones sit further left. The later ifs override the earlier
 				// ones.
@@ -427,11 +427,11 @@ namespace Dbasic
 				if ((var__main_j==""?0:double.Parse(var__main_j, cul)) > 3) {
 					var__main_win = ((var__main_cnt==""?0:double.Parse(var__main_cnt, cul)) - 14).ToString(cul);
 				}
-				__main_frythms.drawString(__main_frythms.foreGraphics, ((var__main_j==""?0:double.Parse(var__main_j, cul)) * 6).ToString(cul), var__main_fontsize==""?0:double.Parse(var__main_fontsize, cul), (int)(var__main_win==""?0:double.Parse(var__main_win, cul)), (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))+5), (int)((var__main_win==""?0:double.Parse(var__main_win, cul)) + 20), (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))+19), Color.FromArgb((int)Color.FromArgb(0, 0, 0).ToArgb()));
+				__main_frythms.drawString(__main_frythms.foreGraphics, ((var__main_j==""?0:double.Parse(var__main_j, cul)) * 6).ToString(cul), var__main_fontsize==""?0:double.Parse(var__main_fontsize, cul), (int)(var__main_win==""?0:double.Parse(var__main_win, cul)), (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))+5), (int)((var__main_win==""?0:double.Parse(var__main_win, cul)) + 20), (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))+19), Color.FromArgb(0, 0, 0));
 				_loopvar_5 = _loopvar_5 + 1;
 				var__main_j = _loopvar_5.ToString(cul);
 			}
-			__main_frythms.line(__main_frythms.foreGraphics, 1, (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))+(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), 1, (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))-(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), Color.FromArgb((int)Color.FromArgb(0, 0, 0).ToArgb()), false, false);
+			__main_frythms.line(__main_frythms.foreGraphics, 1, (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))+(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), 1, (int)((var__main_sigstart==""?0:double.Parse(var__main_sigstart, cul))-(var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))), Color.FromArgb(0, 0, 0), false, false);
 			// Five value ticks from the top (sigstart - maxsigheight) down in half-amplitude
 			// steps.
 			var__main_win = (Math.Floor((var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))/2)).ToString(cul);
@@ -445,9 +445,9 @@ namespace Dbasic
 				// safth starts at 150 and drops by 50 before use, so the labels read 100, 50, 0,
 				// -50, -100. The j == 2 label (0) is skipped on the midline.
 				var__main_safth = ((var__main_safth==""?0:double.Parse(var__main_safth, cul)) - 50).ToString(cul);
-				__main_frythms.line(__main_frythms.foreGraphics, 0, (int)(var__main_level==""?0:double.Parse(var__main_level, cul)), 5, (int)(var__main_level==""?0:double.Parse(var__main_level, cul)), Color.FromArgb((int)Color.FromArgb(0, 0, 0).ToArgb()), false, false);
+				__main_frythms.line(__main_frythms.foreGraphics, 0, (int)(var__main_level==""?0:double.Parse(var__main_level, cul)), 5, (int)(var__main_level==""?0:double.Parse(var__main_level, cul)), Color.FromArgb(0, 0, 0), false, false);
 				if ((var__main_j==""?0:double.Parse(var__main_j, cul)) < 2 || (var__main_j==""?0:double.Parse(var__main_j, cul)) > 2) {
-					__main_frythms.drawString(__main_frythms.foreGraphics, var__main_safth, var__main_fontsize==""?0:double.Parse(var__main_fontsize, cul), 9, (int)((var__main_level==""?0:double.Parse(var__main_level, cul)) - 7), 39, (int)((var__main_level==""?0:double.Parse(var__main_level, cul)) + 7), Color.FromArgb((int)Color.FromArgb(0, 0, 0).ToArgb()));
+					__main_frythms.drawString(__main_frythms.foreGraphics, var__main_safth, var__main_fontsize==""?0:double.Parse(var__main_fontsize, cul), 9, (int)((var__main_level==""?0:double.Parse(var__main_level, cul)) - 7), 39, (int)((var__main_level==""?0:double.Parse(var__main_level, cul)) + 7), Color.FromArgb(0, 0, 0));
 				}
 				_loopvar_6 = _loopvar_6 + 1;
 				var__main_j = _loopvar_6.ToString(cul);

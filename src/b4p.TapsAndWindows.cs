@@ -24,16 +24,16 @@ if (LCompareEqual(var__main_dwmy, "1") || LCompareEqual(var__main_dwmy, "2"))
 var__main_pixelcol = __main_frythms.foreBitmap.GetPixel((System.Int32)((var__main_x == "") ? 0 : System.Double.Parse(var__main_x, Dbasic.b4p.cul)), (System.Int32)((var__main_y == "") ? 0 : System.Double.Parse(var__main_y, Dbasic.b4p.cul))).ToArgb().ToString(Dbasic.b4p.cul);
 // Colours are compared as ToArgb strings, so each reference must match the curve's drawn colour
 // exactly, alpha included. A curve drawn with a slightly different shade stops matching.
-var__main_physcol = System.Drawing.Color.FromArgb((System.Int32)255, (System.Int32)235, (System.Int32)0).ToArgb().ToString(Dbasic.b4p.cul);
+var__main_physcol = System.Drawing.Color.FromArgb(255, 235, 0).ToArgb().ToString(Dbasic.b4p.cul);
 // Emotional and intellectual are given as raw ARGB integers rather than FromArgb calls; they still
 // compare as strings against the pixel value.
 var__main_emotcol = "-16776961";
 var__main_intelcol = "-16743936";
-var__main_intuicol = System.Drawing.Color.FromArgb((System.Int32)255, (System.Int32)0, (System.Int32)255).ToArgb().ToString(Dbasic.b4p.cul);
+var__main_intuicol = System.Drawing.Color.FromArgb(255, 0, 255).ToArgb().ToString(Dbasic.b4p.cul);
 if (var__main_pixelcol == var__main_physcol)
 {
 // The strip background is a near shade of the curve colour, not the curve colour itself.
-var__main_bgcolor = System.Drawing.Color.FromArgb((System.Int32)253, (System.Int32)253, (System.Int32)2).ToArgb().ToString(Dbasic.b4p.cul);
+var__main_bgcolor = System.Drawing.Color.FromArgb(253, 253, 2).ToArgb().ToString(Dbasic.b4p.cul);
 // Black text on the light yellow and magenta strips, white text ("-1") on the blue and green ones.
 var__main_strcolor = "-16777216";
 // The last argument is the rhythm's period in days (23, 28, 33, 38) and goes on to
@@ -43,19 +43,19 @@ __main_printvalue(var__main_x, var__main_y, var__main_bgcolor, var__main_strcolo
 }
 else if (var__main_pixelcol == var__main_emotcol)
 {
-var__main_bgcolor = System.Drawing.Color.FromArgb((System.Int32)10, (System.Int32)10, (System.Int32)245).ToArgb().ToString(Dbasic.b4p.cul);
+var__main_bgcolor = System.Drawing.Color.FromArgb(10, 10, 245).ToArgb().ToString(Dbasic.b4p.cul);
 var__main_strcolor = "-1";
 __main_printvalue(var__main_x, var__main_y, var__main_bgcolor, var__main_strcolor, (LCompareEqual(var__main_extbol, "true") ? ("E-EMOTIONAL") : ("EMOTIONAL")), "28");
 }
 else if (var__main_pixelcol == var__main_intelcol)
 {
-var__main_bgcolor = System.Drawing.Color.FromArgb((System.Int32)2, (System.Int32)126, (System.Int32)2).ToArgb().ToString(Dbasic.b4p.cul);
+var__main_bgcolor = System.Drawing.Color.FromArgb(2, 126, 2).ToArgb().ToString(Dbasic.b4p.cul);
 var__main_strcolor = "-1";
 __main_printvalue(var__main_x, var__main_y, var__main_bgcolor, var__main_strcolor, (LCompareEqual(var__main_extbol, "true") ? ("E-INTELLECTUAL") : ("INTELLECTUAL")), "33");
 }
 else if (var__main_pixelcol == var__main_intuicol)
 {
-var__main_bgcolor = System.Drawing.Color.FromArgb((System.Int32)250, (System.Int32)5, (System.Int32)250).ToArgb().ToString(Dbasic.b4p.cul);
+var__main_bgcolor = System.Drawing.Color.FromArgb(250, 5, 250).ToArgb().ToString(Dbasic.b4p.cul);
 var__main_strcolor = "-16777216";
 __main_printvalue(var__main_x, var__main_y, var__main_bgcolor, var__main_strcolor, (LCompareEqual(var__main_extbol, "true") ? ("E-INTUITIONAL") : ("INTUITIONAL")), "38");
 }
@@ -97,17 +97,17 @@ var__main_n = (var__main_row == "") ? 0 : System.Double.Parse(var__main_row, Dba
 // Fills the rhythm row one horizontal line per pixel row, from y 42 to 55 inclusive, across the
 // full screen width.
 while (var__main_n <= var__main_lastrow) {
-__main_frythms.line(__main_frythms.foreGraphics, (System.Int32)0, (System.Int32)((var__main_row == "") ? 0 : System.Double.Parse(var__main_row, Dbasic.b4p.cul)), (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)((var__main_row == "") ? 0 : System.Double.Parse(var__main_row, Dbasic.b4p.cul)), System.Drawing.Color.FromArgb((System.Int32)((var__main_bgcolor == "") ? 0 : System.Double.Parse(var__main_bgcolor, Dbasic.b4p.cul))), (System.Boolean)false, (System.Boolean)false);
+__main_frythms.line(__main_frythms.foreGraphics, 0, (System.Int32)((var__main_row == "") ? 0 : System.Double.Parse(var__main_row, Dbasic.b4p.cul)), (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)((var__main_row == "") ? 0 : System.Double.Parse(var__main_row, Dbasic.b4p.cul)), System.Drawing.Color.FromArgb((System.Int32)((var__main_bgcolor == "") ? 0 : System.Double.Parse(var__main_bgcolor, Dbasic.b4p.cul))), false, false);
 var__main_n = var__main_n + 1;
 var__main_row = var__main_n.ToString(Dbasic.b4p.cul);
 }
 // X position of the right-hand column: half the screen width less 3. For example, 240 wide gives
 // 117.
-var__main_rightx = ((System.Double)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)) / 2 - 3).ToString(Dbasic.b4p.cul);
+var__main_rightx = (((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)) / 2 - 3).ToString(Dbasic.b4p.cul);
 // Maps the tapped x to a tick count. The result is var__main_touchstart plus x scaled to a
 // 240-pixel chart, times var__main_touchstep ticks per unit. For example, on a 480-wide screen,
 // x=100 becomes 50 units. A width of 0 would divide by zero.
-var__main_tapticks = ((System.Double)((var__main_touchstart == "") ? 0 : System.Double.Parse(var__main_touchstart, Dbasic.b4p.cul)) + (System.Double)((var__main_x == "") ? 0 : System.Double.Parse(var__main_x, Dbasic.b4p.cul)) * (240 / (System.Double)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul))) * (System.Double)((var__main_touchstep == "") ? 0 : System.Double.Parse(var__main_touchstep, Dbasic.b4p.cul))).ToString(Dbasic.b4p.cul);
+var__main_tapticks = (((var__main_touchstart == "") ? 0 : System.Double.Parse(var__main_touchstart, Dbasic.b4p.cul)) + ((var__main_x == "") ? 0 : System.Double.Parse(var__main_x, Dbasic.b4p.cul)) * (240 / ((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul))) * ((var__main_touchstep == "") ? 0 : System.Double.Parse(var__main_touchstep, Dbasic.b4p.cul))).ToString(Dbasic.b4p.cul);
 // The date is built as month/day/year without zero padding, whatever the device locale is.
 var__main_date1 = ("Date: " + new System.DateTime((System.Int64)(var__main_tapticks == "" ? 0 : System.Double.Parse(var__main_tapticks, Dbasic.b4p.cul))).Month.ToString(Dbasic.b4p.cul) + "/" + new System.DateTime((System.Int64)(var__main_tapticks == "" ? 0 : System.Double.Parse(var__main_tapticks, Dbasic.b4p.cul))).Day.ToString(Dbasic.b4p.cul) + "/" + new System.DateTime((System.Int64)(var__main_tapticks == "" ? 0 : System.Double.Parse(var__main_tapticks, Dbasic.b4p.cul))).Year.ToString(Dbasic.b4p.cul));
 var__main_hour = new System.DateTime((System.Int64)(var__main_tapticks == "" ? 0 : System.Double.Parse(var__main_tapticks, Dbasic.b4p.cul))).Hour.ToString(Dbasic.b4p.cul);
@@ -128,15 +128,15 @@ var__main_row = "28";
 var__main_lastrow = 41;
 var__main_n = (var__main_row == "") ? 0 : System.Double.Parse(var__main_row, Dbasic.b4p.cul);
 while (var__main_n <= var__main_lastrow) {
-__main_frythms.line(__main_frythms.foreGraphics, (System.Int32)0, (System.Int32)((var__main_row == "") ? 0 : System.Double.Parse(var__main_row, Dbasic.b4p.cul)), (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)((var__main_row == "") ? 0 : System.Double.Parse(var__main_row, Dbasic.b4p.cul)), System.Drawing.Color.FromArgb((System.Int32)((var__main_bgcolor == "") ? 0 : System.Double.Parse(var__main_bgcolor, Dbasic.b4p.cul))), (System.Boolean)false, (System.Boolean)false);
+__main_frythms.line(__main_frythms.foreGraphics, 0, (System.Int32)((var__main_row == "") ? 0 : System.Double.Parse(var__main_row, Dbasic.b4p.cul)), (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)((var__main_row == "") ? 0 : System.Double.Parse(var__main_row, Dbasic.b4p.cul)), System.Drawing.Color.FromArgb((System.Int32)((var__main_bgcolor == "") ? 0 : System.Double.Parse(var__main_bgcolor, Dbasic.b4p.cul))), false, false);
 var__main_n = var__main_n + 1;
 var__main_row = var__main_n.ToString(Dbasic.b4p.cul);
 }
 // Bold is switched on for all four strings and switched off again just before return. If an
 // exception is thrown in between, the bold style stays set.
 __main_flib.SetFontStyle((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "Frythms"), System.Boolean.Parse("true".ToLower(Dbasic.b4p.cul)), System.Boolean.Parse("false".ToLower(Dbasic.b4p.cul)), System.Boolean.Parse("false".ToLower(Dbasic.b4p.cul)), System.Boolean.Parse("false".ToLower(Dbasic.b4p.cul)));
-__main_frythms.drawString(__main_frythms.foreGraphics, var__main_date1, (System.Double)9, (System.Int32)1, (System.Int32)28, (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)41, System.Drawing.Color.FromArgb((System.Int32)((var__main_strcolor == "") ? 0 : System.Double.Parse(var__main_strcolor, Dbasic.b4p.cul))));
-__main_frythms.drawString(__main_frythms.foreGraphics, var__main_time1, (System.Double)9, (System.Int32)((var__main_rightx == "") ? 0 : System.Double.Parse(var__main_rightx, Dbasic.b4p.cul)), (System.Int32)28, (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)41, System.Drawing.Color.FromArgb((System.Int32)((var__main_strcolor == "") ? 0 : System.Double.Parse(var__main_strcolor, Dbasic.b4p.cul))));
+__main_frythms.drawString(__main_frythms.foreGraphics, var__main_date1, 9, 1, 28, (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), 41, System.Drawing.Color.FromArgb((System.Int32)((var__main_strcolor == "") ? 0 : System.Double.Parse(var__main_strcolor, Dbasic.b4p.cul))));
+__main_frythms.drawString(__main_frythms.foreGraphics, var__main_time1, 9, (System.Int32)((var__main_rightx == "") ? 0 : System.Double.Parse(var__main_rightx, Dbasic.b4p.cul)), 28, (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), 41, System.Drawing.Color.FromArgb((System.Int32)((var__main_strcolor == "") ? 0 : System.Double.Parse(var__main_strcolor, Dbasic.b4p.cul))));
 // The start of the birth day in ticks, from the fields var__main_byear, var__main_bmonth and
 // var__main_bday.
 var__main_tickb = __main_mydateadd("0", var__main_byear, var__main_bmonth, var__main_bday);
@@ -145,12 +145,12 @@ var__main_tickdel = new System.DateTime(0L).AddHours((var__main_timeb == "") ? 0
 // Passes the tapped point's date and time as separate string parts.
 __main_calcday(ref var__main_counter, ref var__main_addday, ref var__main_delday, new System.DateTime((System.Int64)(var__main_tapticks == "" ? 0 : System.Double.Parse(var__main_tapticks, Dbasic.b4p.cul))).Year.ToString(Dbasic.b4p.cul), new System.DateTime((System.Int64)(var__main_tapticks == "" ? 0 : System.Double.Parse(var__main_tapticks, Dbasic.b4p.cul))).Month.ToString(Dbasic.b4p.cul), new System.DateTime((System.Int64)(var__main_tapticks == "" ? 0 : System.Double.Parse(var__main_tapticks, Dbasic.b4p.cul))).Day.ToString(Dbasic.b4p.cul), new System.DateTime((System.Int64)(var__main_tapticks == "" ? 0 : System.Double.Parse(var__main_tapticks, Dbasic.b4p.cul))).Hour.ToString(Dbasic.b4p.cul), new System.DateTime((System.Int64)(var__main_tapticks == "" ? 0 : System.Double.Parse(var__main_tapticks, Dbasic.b4p.cul))).Minute.ToString(Dbasic.b4p.cul), var__main_tickb, var__main_tickdel);
 __main_calconebior(ref var__main_level, var__main_bperiod, var__main_counter, var__main_addday, var__main_delday);
-__main_frythms.drawString(__main_frythms.foreGraphics, var__main_strbior, (System.Double)9, (System.Int32)1, (System.Int32)42, (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)55, System.Drawing.Color.FromArgb((System.Int32)((var__main_strcolor == "") ? 0 : System.Double.Parse(var__main_strcolor, Dbasic.b4p.cul))));
+__main_frythms.drawString(__main_frythms.foreGraphics, var__main_strbior, 9, 1, 42, (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), 55, System.Drawing.Color.FromArgb((System.Int32)((var__main_strcolor == "") ? 0 : System.Double.Parse(var__main_strcolor, Dbasic.b4p.cul))));
 // Rounds var__main_level to one decimal, divides by 100 and formats it as a percentage with one
 // decimal. For example, 73.26 becomes 73.3, then 0.733, then "73.3 %". The exact spacing and
 // symbol depend on the culture in cul.
 var__main_percent = (System.Double.Parse(((var__main_level == "") ? 0 : System.Double.Parse(var__main_level, Dbasic.b4p.cul)).ToString("F1".ToLower(Dbasic.b4p.cul), Dbasic.b4p.cul), Dbasic.b4p.cul) / 100).ToString("P1".ToLower(Dbasic.b4p.cul), Dbasic.b4p.cul);
-__main_frythms.drawString(__main_frythms.foreGraphics, var__main_percent, (System.Double)9, (System.Int32)((var__main_rightx == "") ? 0 : System.Double.Parse(var__main_rightx, Dbasic.b4p.cul)), (System.Int32)42, (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), (System.Int32)55, System.Drawing.Color.FromArgb((System.Int32)((var__main_strcolor == "") ? 0 : System.Double.Parse(var__main_strcolor, Dbasic.b4p.cul))));
+__main_frythms.drawString(__main_frythms.foreGraphics, var__main_percent, 9, (System.Int32)((var__main_rightx == "") ? 0 : System.Double.Parse(var__main_rightx, Dbasic.b4p.cul)), 42, (System.Int32)((var__main_width == "") ? 0 : System.Double.Parse(var__main_width, Dbasic.b4p.cul)), 55, System.Drawing.Color.FromArgb((System.Int32)((var__main_strcolor == "") ? 0 : System.Double.Parse(var__main_strcolor, Dbasic.b4p.cul))));
 __main_flib.SetFontStyle((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main", "Frythms"), System.Boolean.Parse("false".ToLower(Dbasic.b4p.cul)), System.Boolean.Parse("false".ToLower(Dbasic.b4p.cul)), System.Boolean.Parse("false".ToLower(Dbasic.b4p.cul)), System.Boolean.Parse("false".ToLower(Dbasic.b4p.cul)));
 return "";
 } catch (System.Exception ex1) {

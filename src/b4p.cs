@@ -231,9 +231,9 @@ namespace Dbasic {
 			var__main_touchstep = "0";
 		    // Today's date is read three times from the clock, so the parts could disagree if the
 		    // date rolls over between calls.
-		    var__main_dayg = new DateTime(DateTime.Now.Ticks).Day.ToString(cul);
-		    var__main_monthg = new DateTime(DateTime.Now.Ticks).Month.ToString(cul);
-		    var__main_yearg = new DateTime(DateTime.Now.Ticks).Year.ToString(cul);
+		    var__main_dayg = DateTime.Now.Day.ToString(cul);
+		    var__main_monthg = DateTime.Now.Month.ToString(cul);
+		    var__main_yearg = DateTime.Now.Year.ToString(cul);
 			var__main_dwmy = "0";
 			var__main_ident = "-";
 			return "";
@@ -343,7 +343,7 @@ namespace Dbasic {
 				string _counter = "";
 				string _addday = "";
 				string _delday = "";
-				__main_calcday(ref _counter, ref _addday, ref _delday, new DateTime(DateTime.Now.Ticks).Year.ToString(cul), new DateTime(DateTime.Now.Ticks).Month.ToString(cul), new DateTime(DateTime.Now.Ticks).Day.ToString(cul), new DateTime(DateTime.Now.Ticks).Hour.ToString(cul), new DateTime(DateTime.Now.Ticks).Minute.ToString(cul), _tickb, _tickdel);
+				__main_calcday(ref _counter, ref _addday, ref _delday, DateTime.Now.Year.ToString(cul), DateTime.Now.Month.ToString(cul), DateTime.Now.Day.ToString(cul), DateTime.Now.Hour.ToString(cul), DateTime.Now.Minute.ToString(cul), _tickb, _tickdel);
 				string _gphys = "";
 				string _gemot = "";
 				string _ginte = "";
