@@ -53,8 +53,8 @@ namespace Dbasic {
                   foreBrush.Color = transColor;
                   __main_mainmenu.ForeLayer = Boolean.Parse("true".ToLower(cul));
                   __main_mainmenu.show();
-                  var__main_width = ((Screen.PrimaryScreen.Bounds.Width) / 1D).ToString(cul); 
-                  var__main_height = (((Screen.PrimaryScreen.Bounds.Height) - (52) * scaleY) / 1D).ToString(cul);
+                  var__main_width = ((Screen.PrimaryScreen.Bounds.Width) / fixX).ToString(cul); 
+                  var__main_height = (((Screen.PrimaryScreen.Bounds.Height) - (52) * scaleY) / fixY).ToString(cul);
                   __main_mainmenu.line(__main_mainmenu.foreGraphics,0,0,Int32.Parse(var__main_width, cul),(int)Double.Parse(var__main_height, cul),transColor,true,true);
                   //draw blue rectangle
                   var__main_i1 = ("0").ToString(cul); 
@@ -164,8 +164,8 @@ namespace Dbasic {
                   foreBrush.Color = transColor;
                   __main_fselbior.ForeLayer = Boolean.Parse("true".ToLower(cul));
                   __main_fselbior.show();
-                  var__main_width = ((Screen.PrimaryScreen.Bounds.Width) / 1D).ToString(cul); 
-                  var__main_height = (((Screen.PrimaryScreen.Bounds.Height) - (52) * scaleY) / 1D).ToString(cul);
+                  var__main_width = ((Screen.PrimaryScreen.Bounds.Width) / fixX).ToString(cul); 
+                  var__main_height = (((Screen.PrimaryScreen.Bounds.Height) - (52) * scaleY) / fixY).ToString(cul);
                   __main_fselbior.line(__main_fselbior.foreGraphics,0,0,Int32.Parse(var__main_width, cul),(int)Double.Parse(var__main_height, cul),transColor,true,true);
                   //draw blue rectangle
                   var__main_i1 = ("0").ToString(cul);
@@ -235,8 +235,8 @@ namespace Dbasic {
             var__main_bottomoffset = "";
             try {
                 
-                  var__main_width = ((Screen.PrimaryScreen.Bounds.Width) / 1D).ToString(cul);
-                  var__main_height = (((Screen.PrimaryScreen.Bounds.Height) - (52) * scaleY) / 1D).ToString(cul);
+                  var__main_width = ((Screen.PrimaryScreen.Bounds.Width) / fixX).ToString(cul);
+                  var__main_height = (((Screen.PrimaryScreen.Bounds.Height) - (52) * scaleY) / fixY).ToString(cul);
                   // The screen width is split into 9 equal slots: four bars, the gaps between
                   // them, and the outer margins. Example: width 240 gives 26.
                   var__main_barwidth = (Math.Floor(((Double.Parse(var__main_width, cul)) / 9))).ToString(cul);

@@ -269,11 +269,11 @@ namespace Dbasic
 			// Turns the hour figure into ticks counted from tick 0. For example, 7 hours gives
 			// 2.52e11.
 			var__main_tickdel = new DateTime(0).AddHours((var__main_timeb==""?0:double.Parse(var__main_timeb, cul))).AddMinutes(0).AddSeconds(0).Ticks.ToString(cul);
-			var__main_sigwidth = ((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width)/1).ToString(cul);
+			var__main_sigwidth = ((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width)/fixX).ToString(cul);
 			// maxsigheight is half of the screen height left after 52 scaled pixels and both line
 			// offsets. sigstart is the middle line. For example, height 320, scaleY 1 and offsets
 			// 20/20 give (268 - 40) / 2 = 114, so sigstart is 134.
-			var__main_maxsigheight = (((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height-scaleY*(52))/1)).ToString(cul);
+			var__main_maxsigheight = (((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height-scaleY*(52))/fixY)).ToString(cul);
 			var__main_maxsigheight = ((((var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))-(var__main_lintopoffset==""?0:double.Parse(var__main_lintopoffset, cul))-(var__main_linbotoffset==""?0:double.Parse(var__main_linbotoffset, cul)))/2)).ToString(cul);
 			var__main_sigstart = ((var__main_maxsigheight==""?0:double.Parse(var__main_maxsigheight, cul))+(var__main_lintopoffset==""?0:double.Parse(var__main_lintopoffset, cul))).ToString(cul);
 			_ift_4 = false;
@@ -328,7 +328,7 @@ namespace Dbasic
 			string var__main_safth = "";
 		try {
 			var__main_level = "0";
-			var__main_scrwidth = ((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width)/1).ToString(cul);
+			var__main_scrwidth = ((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width)/fixX).ToString(cul);
 			__main_calcday(ref var__main_counter, ref var__main_addday, ref var__main_delday, var__main_yearg, var__main_monthg, var__main_dayg, "0", "0", var__main_tickb, var__main_tickdel);
 			var__main_cnt = (-1).ToString(cul);
 			// 1/240 of a day. Times 8.64e11 ticks per day, touchstep is 3.6e9 ticks, which is 6

@@ -30,7 +30,7 @@ namespace Dbasic
        string var__main_i = "";
        try {
        var__main_level = "0";
-       var__main_width = (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / 1).ToString(cul);
+       var__main_width = (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / fixX).ToString(cul);
        // DayOfWeek.ToString gives the enum name, such as "Sunday", whatever the culture. The
        // matching below relies on those English names.
        var__main_dow = __main_calendar1.Value.DayOfWeek.ToString(cul);

@@ -41,7 +41,7 @@ public partial class b4p
 		string var__main_temp2="";
 		var__main_level=("0");
 		// Chart width is the full primary screen width in pixels.
-		var__main_w=((double.Parse(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width.ToString(cul), cul)/1).ToString(cul));
+		var__main_w=((double.Parse(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width.ToString(cul), cul)/fixX).ToString(cul));
 		// The first calcday call only primes counter, addday and delday; the loop overwrites all
 		// three before they are read.
 		__main_calcday(ref var__main_counter,ref var__main_addday,ref var__main_delday,var__main_yearg,("1"),("1"),("0"),("0"),var__main_tickb,var__main_tickdel);
@@ -392,7 +392,7 @@ public partial class b4p
 			foreBrush.Color=var__main_mycolor;
 			__main_frythms.ForeLayer=((true));
 			__main_frythms.show();
-			var__main_w=((double.Parse(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width.ToString(cul), cul)/1).ToString(cul));
+			var__main_w=((double.Parse(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width.ToString(cul), cul)/fixX).ToString(cul));
 			var__main_h=(((double.Parse(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height.ToString(cul), cul)-(52.0*scaleY))).ToString(cul));
 			// Clears the whole chart area, leaving out the bottom 52 px scaled by scaleY, with the
 			// transparent colour before anything else is drawn.
