@@ -42,7 +42,7 @@ var__switchd0 = "0";
 }
 // One day is 8.64E+11 ticks, so this step is the month's length divided into 240 equal steps, in
 // ticks. For a 30-day month, 30/240 × 8.64E+11 = 1.08E+11 ticks, which is 3 hours per sample.
-var__step = (__parsenum(var__daysinmonth)/240d * 8.64E+11).ToString(cul);var__main_touchstart = __main_mydateadd("0",var__main_yearg,var__main_monthg,"1");var__main_touchstep = var__step;var__tmpi0 = "0";var__ForEachVar0_tmpd0_limit = 239d;var__i = __parsenum(var__tmpi0);while(var__i <= var__ForEachVar0_tmpd0_limit) {
+var__step = (__parsenum(var__daysinmonth)/240d * TimeSpan.TicksPerDay).ToString(cul);var__main_touchstart = __main_mydateadd("0",var__main_yearg,var__main_monthg,"1");var__main_touchstep = var__step;var__tmpi0 = "0";var__ForEachVar0_tmpd0_limit = 239d;var__i = __parsenum(var__tmpi0);while(var__i <= var__ForEachVar0_tmpd0_limit) {
 
     // Screen y grows downward, so the percentage is flipped. With maxsigheight 50 and topoffset
     // 10, a value of 100 plots at y 10 and a value of 0 plots at y 60. x spreads samples 0–239

@@ -156,7 +156,7 @@ namespace Dbasic
 				// Dividing by 36e9 ticks per hour then turns the rest into hours, so 2.52e11
 				// becomes 7. After this, timeb holds that hour figure, not the typed hour.
 				var__main_timeticks = (double.Parse(var__main_bticks, cul)+(var__main_bdiff==""?0:double.Parse(var__main_bdiff, cul))*3600*Math.Pow(10, 7)+(var__main_timeb==""?0:double.Parse(var__main_timeb, cul))*3600*Math.Pow(10, 7)-(var__main_tickb==""?0:double.Parse(var__main_tickb, cul))).ToString(cul);
-				var__main_timeb = ((var__main_timeticks==""?0:double.Parse(var__main_timeticks, cul))/(36e9)).ToString(cul);
+				var__main_timeb = ((var__main_timeticks==""?0:double.Parse(var__main_timeticks, cul))/TimeSpan.TicksPerHour).ToString(cul);
 				__main_designbuttons();
 				__main_finsert.close();
 			}
@@ -335,7 +335,7 @@ namespace Dbasic
 			// minutes.
 			var__main_win = (0.004166666666666667).ToString(cul);
 			var__main_touchstart = __main_mydateadd("0", var__main_yearg, var__main_monthg, var__main_dayg);
-			var__main_touchstep = ((var__main_win==""?0:double.Parse(var__main_win, cul))*8.64e11).ToString(cul);
+			var__main_touchstep = ((var__main_win==""?0:double.Parse(var__main_win, cul))*TimeSpan.TicksPerDay).ToString(cul);
 			// Starts one step below zero so the first increment samples offset 0.
 			var__main_addday = (-1*(var__main_win==""?0:double.Parse(var__main_win, cul))).ToString(cul);
 			var__main_j = "0";

@@ -53,7 +53,7 @@ public partial class b4p
 			}
 			// Step between samples in ticks: a day is 8.64e11 ticks (10^7 per second times 86400),
 			// so 365 days give 365/240 ≈ 1.52 days per sample.
-			var__main_deltaday=((((var__main_daysinyear=="") ? 0 : double.Parse(var__main_daysinyear, cul))/(240)*8.64e+11).ToString(cul));
+			var__main_deltaday=((((var__main_daysinyear=="") ? 0 : double.Parse(var__main_daysinyear, cul))/(240)*TimeSpan.TicksPerDay).ToString(cul));
 			// touchstart and touchstep keep the same start and step as the samples so other code
 			// can map a position back to a date.
 			var__main_touchstart=(__main_mydateadd("0",var__main_yearg,"1","1"));
@@ -287,11 +287,11 @@ public partial class b4p
 			// through addday.
 			var__main_mydate=(__main_mydateadd("0",var__main_yeart,var__main_montht,var__main_dayt));
 			var__main_delta=((((var__main_mydate=="") ? 0 : double.Parse(var__main_mydate, cul))-((var__main_tickb=="") ? 0 : double.Parse(var__main_tickb, cul))).ToString(cul));
-			var__main_counter=((((var__main_delta=="") ? 0 : double.Parse(var__main_delta, cul))/8.64e+11).ToString(cul));
-			var__main_delday=((((var__main_tickdel=="") ? 0 : double.Parse(var__main_tickdel, cul))/8.64e+11).ToString(cul));
+			var__main_counter=((((var__main_delta=="") ? 0 : double.Parse(var__main_delta, cul))/TimeSpan.TicksPerDay).ToString(cul));
+			var__main_delday=((((var__main_tickdel=="") ? 0 : double.Parse(var__main_tickdel, cul))/TimeSpan.TicksPerDay).ToString(cul));
 			// Hours and minutes become a day fraction, e.g. 18:00 gives 0.75.
 			var__main_tempstr=(new DateTime(0).AddHours(((var__main_hourt=="") ? 0 : double.Parse(var__main_hourt, cul))).AddMinutes(((var__main_minutet=="") ? 0 : double.Parse(var__main_minutet, cul))).AddSeconds(0).Ticks.ToString(cul));
-			var__main_addday=((((var__main_tempstr=="") ? 0 : double.Parse(var__main_tempstr, cul))/8.64e+11).ToString(cul));
+			var__main_addday=((((var__main_tempstr=="") ? 0 : double.Parse(var__main_tempstr, cul))/TimeSpan.TicksPerDay).ToString(cul));
 		return "";
 		}
 		catch (Exception e)

@@ -451,7 +451,7 @@ namespace Dbasic {
 					// 54000000000 ticks gives "1.5". Empty strings parse as 0 here, but a line of
 					// "@eof@" from a short file makes double.Parse throw, and ShowError catches
 					// it.
-					var__main_timeb = ( (_dt==""?0:double.Parse(_dt, cul)) / 36000000000).ToString(cul);
+					var__main_timeb = ( (_dt==""?0:double.Parse(_dt, cul)) / TimeSpan.TicksPerHour).ToString(cul);
 					// Only "M" and "F" change var__main_mf; any other value, including "@eof@",
 					// leaves the value from _globals ("2").
 					unchecked { switch (_sex) {
