@@ -115,7 +115,7 @@ namespace Dbasic {
                 
                   __main_finsert.ForeLayer = Boolean.Parse("true".ToLower(cul));
                   __main_finsert.show();
-                  if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir,"prfl.tpv"))).ToString(cul).ToLower(cul).ToLower(cul) == ("true"))
+                  if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir,"prfl.tpv"))).ToString(cul).ToLower(cul) == ("true"))
                   {
                     htStreams.Add("_main_filin",new CStreamReader(System.IO.Path.Combine(b4pdir,"prfl.tpv"),System.Text.Encoding.UTF8));
                     __main_uname.Text = ((var__main_nameline = ((System.IO.StreamReader)htStreams[("_main_filin")]).ReadLine()) == null ? "@eof@" : var__main_nameline);
